@@ -238,6 +238,29 @@ namespace DL5c
             "溶合、冷却",                        // SystemForm.lb9 
             "焊道形成",                          // SystemForm.lb10
             "拖拽压力",                          // SystemForm.lb11
+            "Fuse To Pipe: ",                   // 168
+            "Project Name: ",                   // 169
+            "Aborted Joint: ",                  // 170
+            "Project Number: ",                 // 171
+            "Pull Number: ",                    // 172
+            "Jobsite: ",                        // 173
+            "Ambient Temperature: ",            // 174
+            "Pipe Temperature: ",               // 175
+            "Weather Conditions: ",             // 176
+            "Wind: ",                           // 177
+            "Debeading Required: ",             // 178
+            "Intermediate Fusion: ",            // 179
+            "Final Pipe Temperature: ",         // 180
+            "Production Data",                  // 181
+            "Left Pipe: ",                      // 182
+            "Lot Number: ",                     // 183
+            "Production Date: ",                // 184
+            "Production Time: ",                // 185
+            "Pipe Length: ",                    // 186
+            "Right Pipe: ",                     // 187
+            "Facing Pressure: ",                // 188
+            "Vehicle Serial: ",                 // 189
+            "Carriage Serial: ",                // 190
             ""
         };
     }

@@ -854,7 +854,7 @@ namespace DL5c
                                     byte[] dataBytes = File.ReadAllBytes(absFilePath);
                                     if (dataBytes.Length > 0)
                                     {
-                                        string decryptContent = Dl6Parser.getDecryptedString(GBL.MAGIC_ENCRYPT_STR, dataBytes, false);
+                                        string decryptContent = Dl6Parser.getDecryptedString(ReportFile.Dl6EncryptionKey, dataBytes, false);
                                         if (decryptContent.Length > 0)
                                         {
                                             rootData = JObject.Parse(decryptContent);
@@ -1019,7 +1019,7 @@ namespace DL5c
                 byte[] dataBytes = File.ReadAllBytes(fromFile);
                 if (dataBytes.Length > 0)
                 {
-                    byte[] zipBytes = Dl6Parser.getDecryptedBytes(GBL.MAGIC_ENCRYPT_STR, dataBytes, false);
+                    byte[] zipBytes = Dl6Parser.getDecryptedBytes(ReportFile.Dl6EncryptionKey, dataBytes, false);
                     if (zipBytes.Length > 0)
                     {
 

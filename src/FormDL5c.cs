@@ -138,6 +138,12 @@ namespace DL5c
         private System.Windows.Forms.Button buttonNext;
 
 
+        // Indexes of display texts that other classes name
+        public static class DT
+        {
+            public const int idx_UnknownDataVersion = 161;      // "Incorrect Data Version"
+        }
+
         #region Misc methods
 
         // access to all text messages within the program for this current language
@@ -197,6 +203,9 @@ namespace DL5c
             cleanupTempDirectory();
 
             InitializeComponent();
+            // Under Mono a multi-line text box takes back its designer height when its handle is
+            // created; create it now, before the window is sized, so that its anchors hold.
+            IntPtr hTextBox = textBoxReport.Handle;
             // start with the physical size of the window to be 70% of the screen width, and full height
             System.Drawing.Rectangle screenRect = new System.Drawing.Rectangle();
             screenRect = Screen.PrimaryScreen.WorkingArea;

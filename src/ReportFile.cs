@@ -11,7 +11,7 @@ namespace DL5c
 {
     public class ReportFile
     {
-        private const string Dl6EncryptionKey = "DL6_ENCRYPTION_KEY_PLACEHOLDER";
+        public const string Dl6EncryptionKey = "DL6_ENCRYPTION_KEY_PLACEHOLDER";
 
         public string strDataVersion = "", strSoftwareVersion = "", strSoftwareProductName = "", strSoftwareCopyright = "", strDateAndTime = "";
         public string strOperatorNumber = "";

@@ -220,30 +220,29 @@ namespace DL5c
 		, "Выплав"      //"Initial"     // This is shown on the screen for data measurements   // 166
 		, "сопротивления"   //"Drag"     // This is shown on the screen for data measurements   // 167
 
-		, "Drag"                                                                        // 168 This is used to indicate drag pressure in nomography
-		, "Fuse To Pipe: "                                                              // 169 This is used for hail port prompt
-		, "Project Name: "                                                              // 170
-		, "Aborted Joint: "																// 171
-		, "Project Number: "															// 172
-		, "Pull Number: "																// 173 
-		, "Jobsite: "																	// 174
-		, "Ambient Temperature: "														// 175 
-		, "Pipe Temperature: "															// 176 
-		, "Weather Conditions: "														// 177 
-		, "Wind: "																		// 178 
-		, "Debeading Required: "														// 179
-		, "Intermediate Fusion: "														// 180
-		, "Final Pipe Temperature: "													// 181 
-		, "Production Data"																// 182 
-		, "Left Pipe: "																	// 183 
-		, "Lot Number: "																// 184 
-		, "Production Date: "															// 185 
-		, "Production Time: "															// 186
-		, "Pipe Length: "																// 187 
-		, "Right Pipe: "																// 188 
-		, "Facing Pressure: "															// 189 
-		, "Vehicle Serial: "															// 190 
-		, "Carriage Serial: "															// 191
+		, "Fuse To Pipe: "                                                              // 168 This is used for hail port prompt
+		, "Project Name: "                                                              // 169
+		, "Aborted Joint: "																// 170
+		, "Project Number: "															// 171
+		, "Pull Number: "																// 172 
+		, "Jobsite: "																	// 173
+		, "Ambient Temperature: "														// 174 
+		, "Pipe Temperature: "															// 175 
+		, "Weather Conditions: "														// 176 
+		, "Wind: "																		// 177 
+		, "Debeading Required: "														// 178
+		, "Intermediate Fusion: "														// 179
+		, "Final Pipe Temperature: "													// 180 
+		, "Production Data"																// 181 
+		, "Left Pipe: "																	// 182 
+		, "Lot Number: "																// 183 
+		, "Production Date: "															// 184 
+		, "Production Time: "															// 185
+		, "Pipe Length: "																// 186 
+		, "Right Pipe: "																// 187 
+		, "Facing Pressure: "															// 188 
+		, "Vehicle Serial: "															// 189 
+		, "Carriage Serial: "															// 190
 		, ""               
         };
     };

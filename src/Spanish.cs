@@ -19,9 +19,7 @@ namespace DL5c
 
         /// <summary>
         /// Each position must hold the same message as the same position in the other language
-        /// tables. This table has no "Drag" entry between the whitespace entries and "Fuse To Pipe:
-        /// ", so from that point on the indexes are one lower than in the Russian table. Do not
-        /// renumber or insert entries without checking every caller.
+        /// tables. Do not renumber or insert entries without checking every caller.
         /// </summary>
         private String[] strMessage = {
         "Menu"                                                                          //   0
