@@ -13,8 +13,7 @@ namespace DL5c.Tests
         [Fact]
         public void StartShowsMenuLanguageListLogoAndPlotTitles()
         {
-            FormDL5c.strDisplayLanguage = "English";
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
                 form.Show();
                 Assert.Equal("AlreTix DL6c 1.1.3", form.Text);
@@ -37,7 +36,7 @@ namespace DL5c.Tests
         public void ReportNamedOnCommandLineOpensAtStart()
         {
             string path = Reports.WriteDl5(Reports.NewFolder(), "joint1.dl4", "DL4-002");
-            using (FormDL5c form = new FormDL5c(new[] { path }))
+            using (FormDL5c form = Reports.NewForm(path))
             {
                 Assert.True(Reports.Get<bool>(form, "bReportLoaded"));
                 Assert.Contains("JOB42", Reports.Get<TextBox>(form, "textBoxReport").Text);
@@ -52,8 +51,7 @@ namespace DL5c.Tests
             byte[] bytes = File.ReadAllBytes(path);
             bytes[4] = (byte)'X';                           // "XL4-002": the version string is not inverted
             File.WriteAllBytes(path, bytes);
-            FormDL5c.strDisplayLanguage = "English";
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
                 bool loaded = true;
                 string shown = Reports.DismissMessageBoxes(() => loaded = Reports.Open(form, path));

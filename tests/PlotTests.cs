@@ -28,7 +28,7 @@ namespace DL5c.Tests
         public void LoadedReportDrawsItsThreePlots()
         {
             string path = Reports.WriteDl5(Reports.NewFolder(), "joint1.dl4", "DL4-002");
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
                 form.Show();
                 Assert.True(Reports.Open(form, path));
@@ -50,7 +50,7 @@ namespace DL5c.Tests
         public void SearchPercentAndThresholdMoveTheHeaterRemovalPoint()
         {
             string path = Reports.WriteDl5(Reports.NewFolder(), "joint1.dl4", "DL4-002");
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
                 Assert.True(Reports.Open(form, path));
                 PressureProfile plot = Reports.Get<PressureProfile>(form, "pressurePlot");

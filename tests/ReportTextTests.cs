@@ -11,10 +11,9 @@ namespace DL5c.Tests
         public void Dl4ReportTextShowsFieldsWithPressuresInReportUnit()
         {
             string path = Reports.WriteDl5(Reports.NewFolder(), "joint1.dl4", "DL4-002");
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
-                FormDL5c.strDisplayLanguage = "English";
-                Assert.True(Reports.Open(form, path));
+                    Assert.True(Reports.Open(form, path));
                 string text = Reports.Get<TextBox>(form, "textBoxReport").Text;
                 Assert.Contains("Job No.: JOB42", text);
                 Assert.Contains("Joint No.: 3", text);
@@ -32,7 +31,7 @@ namespace DL5c.Tests
         public void Dl6ReportTextShowsDl6Fields()
         {
             string path = Reports.WriteDl6(Reports.NewFolder(), "joint1.dl6");
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
                 Assert.True(Reports.Open(form, path));
                 string text = Reports.Get<TextBox>(form, "textBoxReport").Text;
@@ -56,7 +55,7 @@ namespace DL5c.Tests
         public void LanguageChangeRebuildsTheTextInEveryLanguage()
         {
             string path = Reports.WriteDl6(Reports.NewFolder(), "joint1.dl6");
-            using (FormDL5c form = new FormDL5c(new string[0]))
+            using (FormDL5c form = Reports.NewForm())
             {
                 form.Show();
                 Assert.True(Reports.Open(form, path));

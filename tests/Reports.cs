@@ -133,6 +133,13 @@ namespace DL5c.Tests
             return path;
         }
 
+        // The main window as the program starts it, with English as the saved language
+        public static FormDL5c NewForm(params string[] args)
+        {
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AlreTix\DL6\Data").SetValue("Display Language", "English");
+            return new FormDL5c(args);
+        }
+
         public static T Get<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
