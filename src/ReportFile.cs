@@ -240,6 +240,10 @@ namespace DL5c
             bSpecRangesAvailable = false;
 
             NumPicsInReport = 0;
+
+            // no DL6 data is left from the report before
+            dl6JointReport = null;
+            dl6TempPath = null;
         }
 
         /// <summary>
@@ -352,10 +356,16 @@ namespace DL5c
 
             // update data in json and get data bytes for report file
             byte[] bytes = null;
-            // Notes are split on Environment.NewLine only, so a lone "\n" stays inside a single
-            // JSON note entry. An empty string would give one empty note, but that case already
-            // returned above.
-            var notes = strNotes.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+            // Notes are split on "\r\n", the separator every notes text here is joined with, so a
+            // lone "\n" stays inside a single JSON note entry. The logger's own notes come first
+            // in strNotes and stay in "notes": only the lines after them go into "dl6cNotes".
+            int loggerLines = 0;
+            JArray loggerNotes = getJsonArray(dl6JointReport, "notes");
+            if (loggerNotes != null)
+                foreach (JObject note in loggerNotes)
+                    if (((string)note["note"] ?? "").Length > 0)
+                        loggerLines += ((string)note["note"]).Split('\n').Length;
+            var notes = strNotes.Split(new string[] { "\r\n" }, StringSplitOptions.None).Skip(loggerLines).ToArray();
             if (notes != null && notes.Length > 0)
             {
                 // create new array from notes
@@ -474,11 +484,10 @@ namespace DL5c
                 {
                     using (b = new BinaryWriter(f))
                     {
-                        // Only a "DL4-" version string is written back, while ReadFromFile always
-                        // reads a version string first. A report whose version starts "DL5-" is
-                        // therefore saved without one. Substring(0, 4) throws when the version is
+                        // ReadFromFile always reads a version string first, so a "DL4-" or "DL5-"
+                        // version is written back. Substring(0, 4) throws when the version is
                         // shorter than four characters, and that ends up in the catch below.
-                        if(strDataVersion.Substring(0, 4) == "DL4-")
+                        if(strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-")
                         {
                             WriteStringToFile(strDataVersion, b, false);
                         }

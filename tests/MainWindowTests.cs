@@ -53,10 +53,8 @@ namespace DL5c.Tests
             File.WriteAllBytes(path, bytes);
             using (FormDL5c form = Reports.NewForm())
             {
-                bool loaded = true;
-                string shown = Reports.DismissMessageBoxes(() => loaded = Reports.Open(form, path));
-                Assert.False(loaded);
-                Assert.Contains("Incorrect Data Version", shown);
+                Assert.False(Reports.Open(form, path));
+                Assert.Contains("Incorrect Data Version", Reports.LastMessage);
                 Assert.Equal("", Reports.Get<TextBox>(form, "textBoxReport").Text);
                 Assert.Empty(FormDL5c.JointReport.aListPressurePSI);
             }

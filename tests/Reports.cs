@@ -137,7 +137,9 @@ namespace DL5c.Tests
         public static FormDL5c NewForm(params string[] args)
         {
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AlreTix\DL6\Data").SetValue("Display Language", "English");
-            return new FormDL5c(args);
+            FormDL5c form = null;
+            DismissMessageBoxes(() => form = new FormDL5c(args));
+            return form;
         }
 
         public static T Get<T>(object owner, string name)
@@ -160,8 +162,33 @@ namespace DL5c.Tests
         {
             Set(form, "strReportFileNameWithPath", path);
             Set(form, "strReportFileNameOnly", Path.GetFileName(path));
-            return (bool)Call(form, "SetupReportFile");
+            bool loaded = false;
+            LastMessage = DismissMessageBoxes(() => loaded = (bool)Call(form, "SetupReportFile"));
+            return loaded;
         }
+
+        // Append Notes as the user does it: the button opens the notes window, the note is typed
+        // and saved
+        public static void AppendNote(FormDL5c form, string note)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is FormAppendNotes notes && notes.Visible)
+                    {
+                        timer.Stop();
+                        notes.textBoxNotesToAppend.Text = note;
+                        Call(notes, "buttonSave_Click", null, EventArgs.Empty);
+                        break;
+                    }
+            };
+            timer.Start();
+            Call(form, "buttonAppendNotes_Click", null, EventArgs.Empty);
+            timer.Dispose();
+        }
+
+        public static string LastMessage;              // the message boxes that the last Open closed
 
         // Closes any message box that the code under test shows, reporting its text
         public static string DismissMessageBoxes(Action action)
