@@ -751,6 +751,11 @@ namespace DL5c
         {
             Graphics gr = e.Graphics;
             float x, y;
+            // The printable area, or the page bounds where the printer reports none (Mono gives
+            // an empty PrintableArea).
+            RectangleF printArea = e.PageSettings.PrintableArea;
+            if (printArea.Width <= 0 || printArea.Height <= 0)
+                printArea = e.PageBounds;
 
             // The printable area may not start at the logical edge of the paper,
             // so its Left and Top offsets are subtracted from the page positions.
@@ -759,17 +764,17 @@ namespace DL5c
             string strMyTitle = "AlreTix " + GetDisplayText(67);      // hardcoding the app name                             // "Heating Information"
             Font fTitle = new Font("Arial", 16, FontStyle.Bold);
             SizeF szTitle = gr.MeasureString(strMyTitle, fTitle);
-            x = (e.PageSettings.PrintableArea.Width - szTitle.Width) / 2;  // center the title horizontally
+            x = (printArea.Width - szTitle.Width) / 2;  // center the title horizontally
             // With a title 32 tall and PrintableArea.Top of 25, y = 50 - 4 - 25 = 21. The title
             // then sits about half an inch below the paper edge, since drawing starts at the
             // printable area.
-            y = 50 - szTitle.Height / 8 - e.PageSettings.PrintableArea.Top;          // print the title a little from the top, and considering upper edge issues
+            y = 50 - szTitle.Height / 8 - printArea.Top;          // print the title a little from the top, and considering upper edge issues
             gr.DrawString(strMyTitle, fTitle, Brushes.Black, x, y);
             Font fIdent = new Font("Arial", 6, FontStyle.Regular);
             SizeF szIdent = gr.MeasureString(strReportFileNameOnly, fIdent);
             float identSpacing = szIdent.Height / 8;
             float textfileName_y = y + szTitle.Height + identSpacing;                                   // IDENT TOP VALUE
-            float textfileName_x = 50 - e.PageSettings.PrintableArea.Left;                              // IDENT TOP-LEFT X VALUE
+            float textfileName_x = 50 - printArea.Left;                              // IDENT TOP-LEFT X VALUE
             gr.DrawString(strReportFileNameOnly, fIdent, Brushes.Black, textfileName_x, textfileName_y); // print a little below the title
 
             // Big text box below the file name
@@ -779,11 +784,11 @@ namespace DL5c
 
             // Copyright info at the bottom of the page
             SizeF szCopyright = gr.MeasureString(strPrintedReportCopyrightInfo, fIdent);
-            float copyright_y = e.PageSettings.PrintableArea.Height - (50 - e.PageSettings.PrintableArea.Top);
-            gr.DrawString(strPrintedReportCopyrightInfo, fIdent, Brushes.Black, (e.PageSettings.PrintableArea.Width - szCopyright.Width) / 2, copyright_y);
+            float copyright_y = printArea.Height - (50 - printArea.Top);
+            gr.DrawString(strPrintedReportCopyrightInfo, fIdent, Brushes.Black, (printArea.Width - szCopyright.Width) / 2, copyright_y);
 
             // the text box reaches down to the copyright line
-            float textboxHeight = e.PageSettings.PrintableArea.Height - textboxY - (50 - e.PageSettings.PrintableArea.Top);
+            float textboxHeight = printArea.Height - textboxY - (50 - printArea.Top);
             textboxHeight -= szIdent.Height / 4;
             gr.DrawRectangle(Pens.Black, textboxX, textboxY, textboxWidth, textboxHeight);
 
@@ -801,7 +806,7 @@ namespace DL5c
             RIGHT_XVALUE = textboxX + textboxWidth + 10;
             // The plots take the page width left of the right half-inch margin, after the text box
             // and a 10-wide gap.
-            float textboxWidth2 = e.PageSettings.PrintableArea.Width - RIGHT_XVALUE - (50 - e.PageSettings.PrintableArea.Left);   // wide rectangles - fit the page
+            float textboxWidth2 = printArea.Width - RIGHT_XVALUE - (50 - printArea.Left);   // wide rectangles - fit the page
             // Three boxes plus the two 25-high gaps fill the text box height exactly. For
             // textboxHeight 950, each box is 300 and 3 × 300 + 2 × 25 = 950.
             SmallPlotHeight = (textboxHeight - 50) / 3;                                                  // each of the three is 1/3 of the height of the big text box

@@ -7,7 +7,7 @@ namespace DL5c
 {
     public partial class FormPhotos : Form
     {
-        private int CurrentPhotoNum = 1;
+        private int CurrentPhotoNum = 0;     // the first photo, also for a resize before Load (Mono scales the form in InitializeComponent)
         private int ThumbNailLongSide = 64;
         private int ThumbNailShortSide = 48;
         private int GapBetweenThumbNails = 6;
@@ -42,8 +42,7 @@ namespace DL5c
             for (int i = 0; i < FormDL5c.JointReport.NumPicsInReport; i++)
                 ShowThumbNail(i);
 
-            // The field starts at 1, so it is set to the first photo here before the first
-            // display.
+            // The first photo is shown first.
             CurrentPhotoNum = 0;
             ShowCurrentPhoto();
         }

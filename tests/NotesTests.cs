@@ -45,7 +45,7 @@ namespace DL5c.Tests
                 Assert.Equal("device note", (string)json["notes"].Single()["note"]);
                 Assert.Equal(4, json["dl6cNotes"].Count());
                 Assert.DoesNotContain(json["dl6cNotes"], line => ((string)line).EndsWith("\r"));
-                Assert.Equal(1, FormDL5c.JointReport.NumPicsInReport);
+                Assert.Equal(2, FormDL5c.JointReport.NumPicsInReport);
             }
         }
 

@@ -69,12 +69,23 @@ namespace DL5c.Tests
             rpt.strLoggedGPSdata = "N 40° 1' W 105° 2'"; rpt.strGPSlatLong = "";
             AddSamples(rpt);
             if (rpt.DataVersionNum > 1)
-                using (Bitmap bmp = new Bitmap(40, 30))
-                    bmp.Save(rpt.GetPhotoFullPathName(1), ImageFormat.Png);
+                SavePhoto(rpt.GetPhotoFullPathName(1), Color.Red, ImageFormat.Jpeg);
             rpt.strReportFileName = Path.Combine(dir, name);
             Assert.True(rpt.WriteToFile());
             rpt.DeleteTempPhotoFiles();
             return rpt.strReportFileName;
+        }
+
+        // A 640 x 480 photo: a frame of the color around a white field
+        static void SavePhoto(string path, Color color, ImageFormat format)
+        {
+            using (Bitmap bmp = new Bitmap(640, 480))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.Clear(color);
+                g.FillRectangle(Brushes.White, 80, 60, 480, 360);
+                bmp.Save(path, format);
+            }
         }
 
         public const string Dl6Json = @"{
@@ -124,8 +135,8 @@ namespace DL5c.Tests
             Directory.CreateDirectory(content);
             File.WriteAllBytes(Path.Combine(content, "report_1.json"),
                 Dl6Parser.getEncryptedBytes(ReportFile.Dl6EncryptionKey, Encoding.UTF8.GetBytes(json), false));
-            using (Bitmap bmp = new Bitmap(60, 40))
-                bmp.Save(Path.Combine(content, "image_1.png"), ImageFormat.Png);
+            SavePhoto(Path.Combine(content, "image_1.png"), Color.Green, ImageFormat.Png);
+            SavePhoto(Path.Combine(content, "image_2.png"), Color.Blue, ImageFormat.Png);
             string zip = Path.Combine(work, "report.zip");
             ZipFile.CreateFromDirectory(content, zip);
             string path = Path.Combine(dir, name);
@@ -133,10 +144,11 @@ namespace DL5c.Tests
             return path;
         }
 
-        // The main window as the program starts it, with English as the saved language
+        // The main window as a new start of the program makes it, with English as the saved language
         public static FormDL5c NewForm(params string[] args)
         {
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AlreTix\DL6\Data").SetValue("Display Language", "English");
+            FormDL5c.JointReport = new ReportFile();
             FormDL5c form = null;
             DismissMessageBoxes(() => form = new FormDL5c(args));
             return form;
