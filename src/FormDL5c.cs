@@ -296,10 +296,13 @@ namespace DL5c
             SetupFormDL4text();
             if (bReportLoaded)    // DL6c
             {
-                // Only the report text is rebuilt here. Plot titles were already refreshed by
-                // SetupFormDL4text.
+                // Only the report text is rebuilt here. Plot title strings were already refreshed by
+                // SetupFormDL4text; the panels repaint to show them and the axis labels.
                 RptText.BuildReportTextPages();                  // Rebuild report text in case the new langauge is different.
                 textBoxReport.Text = RptText.rText;
+                panelFrontEnd.Invalidate();
+                panelOpenClose.Invalidate();
+                panelSummary.Invalidate();
             }
         }                  // toolStripComboBoxLanguage_SelectedIndexChanged()
 

@@ -59,12 +59,15 @@ namespace DL5c.Tests
             {
                 form.Show();
                 Assert.True(Reports.Open(form, path));
+                Application.DoEvents();
                 ToolStripComboBox languages = Reports.Get<ToolStripComboBox>(form, "toolStripComboBoxLanguage");
                 TextBox report = Reports.Get<TextBox>(form, "textBoxReport");
                 try
                 {
                     languages.Text = "Español";
                     Assert.Contains("Presiones y tiempos", report.Text);
+                    Application.DoEvents();
+                    Assert.StartsWith("Gráfico Inicial", Reports.Get<Label>(form, "labelFrontEndPlotTitle").Text);
                     languages.Text = "简体中文";
                     Assert.Contains("Project Number: 77", report.Text);
                     languages.Text = "Русский";
