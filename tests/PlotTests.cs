@@ -10,6 +10,11 @@ namespace DL5c.Tests
     {
         static int BluePixels(FormDL5c form, string panelName, string handler)
         {
+            return Pixels(form, panelName, handler, c => c.ToArgb() == Color.Blue.ToArgb());
+        }
+
+        static int Pixels(FormDL5c form, string panelName, string handler, Func<Color, bool> match)
+        {
             Panel panel = Reports.Get<Panel>(form, panelName);
             using (Bitmap bmp = new Bitmap(panel.Width, panel.Height))
             using (Graphics g = Graphics.FromImage(bmp))
@@ -18,7 +23,7 @@ namespace DL5c.Tests
                 int blue = 0;
                 for (int x = 0; x < bmp.Width; x++)
                     for (int y = 0; y < bmp.Height; y++)
-                        if (bmp.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb())
+                        if (match(bmp.GetPixel(x, y)))
                             blue++;
                 return blue;
             }
@@ -43,6 +48,21 @@ namespace DL5c.Tests
                 Assert.True(BluePixels(form, "panelOpenClose", "panelOpenClose_Paint") > 50);
                 // sample 21 is at 20 s and 20 psi, sample 121 at 120 s and 150 psi (in bar)
                 Assert.Equal("Analyze: 1.4bar at 0:20.0  (delta: 1:40.0)  10.3bar at 2:00.0", Reports.Get<Label>(form, "labelOpenClose").Text);
+            }
+        }
+
+        [Fact]
+        public void FusionGuideShowsAndHidesTheSpecBands()
+        {
+            using (FormDL5c form = Reports.NewForm(Reports.WriteDl5(Reports.NewFolder(), "joint1.dl4", "DL4-002")))
+            {
+                form.Show();
+                CheckBox guide = Reports.Get<CheckBox>(form, "checkBoxFusionGuide");
+                Assert.True(guide.Visible && guide.Checked);
+                Func<Color, bool> band = c => c.G - c.R > 20 && c.G - c.B > 20;
+                Assert.True(Pixels(form, "panelSummary", "panelSummary_Paint", band) > 500);
+                guide.Checked = false;
+                Assert.Equal(0, Pixels(form, "panelSummary", "panelSummary_Paint", band));
             }
         }
 
