@@ -42,7 +42,7 @@ namespace DL5c
             for (int i = 0; i < FormDL5c.JointReport.NumPicsInReport; i++)
                 ShowThumbNail(i);
 
-            // The first photo is shown first.
+            // Start at the first photo.
             CurrentPhotoNum = 0;
             ShowCurrentPhoto();
         }

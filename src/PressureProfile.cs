@@ -17,6 +17,7 @@ namespace DL5c
         private int FrontEndPoint = 0;          // index of the heater-removal point
         private const int OpenCloseMarginMS = 5000;   // the open/close plot starts and ends this long around the heater removal
         private FusionCalc fusionCalc = new FusionCalc();
+        private static Font font = new Font("Arial", 7);      // axis labels
 
         // Find the heater-removal point in the first SearchPercent % of the samples: after the
         // samples at or below the threshold (carriage not yet closed), the first sample that falls
@@ -47,8 +48,8 @@ namespace DL5c
             {
                 if (bAnalyzer)
                 {
-                    first = Math.Max(0, Math.Min(AnalyzerLeftPoint, AnalyzerRightPoint) - 1);
-                    last = Math.Min(count - 1, Math.Max(AnalyzerLeftPoint, AnalyzerRightPoint) - 1);
+                    first = Math.Max(0, AnalyzerLeftPoint - 1);
+                    last = Math.Min(count - 1, AnalyzerRightPoint - 1);
                 }
                 else
                 {
@@ -81,7 +82,6 @@ namespace DL5c
             pMax = (pMax + 49) / 50 * 50;           // round up to 50 psi
 
             // Plot area inside the rectangle, with room for the axis labels; nothing below bottom
-            Font font = new Font("Arial", 7);
             float textHeight = gr.MeasureString("0", font).Height;
             float left = x + gr.MeasureString(fusionCalc.PSItoUserPressureValue(pMax, rpt.PressureUnitInx) + "  ", font).Width;
             float top = y + textHeight;
@@ -161,7 +161,6 @@ namespace DL5c
                     gr.DrawLine(Pens.Red, mx, top, mx, plotBottom);
                 }
             }
-            font.Dispose();
         }
 
         // A millisecond count as "m:ss", "h:mm:ss" from an hour on, with tenths ("m:ss.s") when bSub is true
