@@ -13,7 +13,7 @@ namespace DL5c.Tests
             string path = Reports.WriteDl5(Reports.NewFolder(), "joint1.dl4", "DL4-002");
             using (FormDL5c form = Reports.NewForm())
             {
-                    Assert.True(Reports.Open(form, path));
+                Assert.True(Reports.Open(form, path));
                 string text = Reports.Get<TextBox>(form, "textBoxReport").Text;
                 Assert.Contains("Job No.: JOB42", text);
                 Assert.Contains("Joint No.: 3", text);
