@@ -514,7 +514,7 @@ namespace DL5c
                 // GPS
                 //
                 JArray coords = getJsonArray(rootData, "coordinates");
-                foreach (JObject loc in coords)
+                foreach (JObject loc in coords ?? new JArray())
                 {
                     long lcreateTime = getJsonLong(loc, "createTime");
                     double lat = getJsonDouble(loc, "latitude");
@@ -523,7 +523,7 @@ namespace DL5c
                     {
                         string reportlat = ScUtils.convertLatDMS(lat);
                         string reportlon = ScUtils.convertLonDMS(longv);
-                        jointReport.strLoggedGPSdata = reportlat + " " + reportlon + "\r\n";
+                        jointReport.strLoggedGPSdata += reportlat + " " + reportlon + "\r\n";
                     }
                 }
                 jointReport.strGPSlatLong = "";
@@ -672,10 +672,10 @@ namespace DL5c
                     zoneId = "America/New_York";
                     break;
                 case "Hora estándar central":
-                    zoneId = "America/New_York";
+                    zoneId = "America/Mexico_City";
                     break;
                 case "Atlantic Standard Time":
-                    zoneId = "America/New_York";
+                    zoneId = "America/Halifax";
                     break;
                 case "NULL":
                     zoneId = "GMT";
@@ -684,7 +684,7 @@ namespace DL5c
                     zoneId = "Australia/Perth";
                     break;
                 case "Hora estándar oriental":
-                    zoneId = "America/Mexico_City";
+                    zoneId = "America/New_York";
                     break;
                 case "Australian Eastern Standard Time":
                     zoneId = "Australia/Brisbane";
@@ -693,7 +693,7 @@ namespace DL5c
                     zoneId = "America/Panama";
                     break;
                 case "Azores Standard Time":
-                    zoneId = "Europe/Lisbon";
+                    zoneId = "Atlantic/Azores";
                     break;
                 case "China Standard Time":
                     zoneId = "Asia/Hong_Kong";
@@ -708,7 +708,7 @@ namespace DL5c
                     zoneId = "Asia/Kolkata";
                     break;
                 case "Hawaii-Aleutian Standard Time":
-                    zoneId = "Pacific/Marquesas";
+                    zoneId = "Pacific/Honolulu";
                     break;
                 case "Greenwich Mean Time":
                     zoneId = "GMT";
@@ -717,7 +717,7 @@ namespace DL5c
                     zoneId = "Asia/Hong_Kong";
                     break;
                 case "Alaska Standard Time":
-                    zoneId = "America/Atka";
+                    zoneId = "America/Anchorage";
                     break;
                 case "Amazon Standard Time":
                     zoneId = "America/Guyana";
@@ -738,13 +738,13 @@ namespace DL5c
                     zoneId = "America/Argentina/Buenos_Aires";
                     break;
                 case "Central European Standard Time":
-                    zoneId = "Europe/London";
+                    zoneId = "Europe/Berlin";
                     break;
                 case "Hora estándar de Hawái-Aleutiano":
-                    zoneId = "Pacific/Marquesas";
+                    zoneId = "Pacific/Honolulu";
                     break;
                 case "Hora estándar de las Azores":
-                    zoneId = "Europe/Lisbon";
+                    zoneId = "Atlantic/Azores";
                     break;
                 case "Newfoundland Standard Time":
                     zoneId = "Canada/Newfoundland";
@@ -756,7 +756,7 @@ namespace DL5c
                     zoneId = "GMT";
                     break;
                 case "Brasilia Standard Time":
-                    zoneId = "Brazil/West";
+                    zoneId = "America/Sao_Paulo";
                     break;
                 case "Hora estándar de Chile":
                     zoneId = "Chile/Continental";
@@ -827,6 +827,7 @@ namespace DL5c
                             try
                             {
                                 System.IO.Compression.ZipFile.ExtractToDirectory(tempZipFile, tempUnzipDir);
+                                File.Delete(tempZipFile);
                                 jointReport.dl6TempPath = tempUnzipDir;
                             }
                             catch (Exception ex)

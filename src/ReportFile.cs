@@ -378,11 +378,11 @@ namespace DL5c
                 // replace old notes with the new ones
                 JArray notesArr = getJsonArray(dl6JointReport, "dl6cNotes");
                 // getJsonArray returns null both when the key is missing and when it holds a
-                // non-array. In the second case Add throws, because the property already exists.
+                // non-array; the indexer adds the property or replaces that value.
                 if (notesArr != null)
                     notesArr.Replace(newNotes);
                 else
-                    dl6JointReport.Add(new JProperty("dl6cNotes", newNotes));
+                    dl6JointReport["dl6cNotes"] = newNotes;
 
                 // get json data string bytes
                 byte[] dataBytes = Encoding.UTF8.GetBytes(dl6JointReport.ToString());
@@ -417,8 +417,7 @@ namespace DL5c
 
 
             // The zip goes to a random name in the temp folder so that it cannot land inside
-            // dl6TempPath while that folder is being archived. The zip file is not deleted
-            // afterwards.
+            // dl6TempPath while that folder is being archived. It is deleted once read.
             if (success)
             {
                 //write zip archive file
@@ -428,6 +427,7 @@ namespace DL5c
                     ZipFile.CreateFromDirectory(dl6TempPath, zipFilePath, CompressionLevel.Fastest, false);
 
                     var zipBytes = File.ReadAllBytes(zipFilePath);
+                    File.Delete(zipFilePath);
                     if (zipBytes != null && zipBytes.Length > 0)
                     {
                         var encBytes = Dl6Parser.getEncryptedBytes(Dl6EncryptionKey, zipBytes, false);
@@ -475,6 +475,13 @@ namespace DL5c
             if (dl6JointReport != null)
                 return WriteDl6File();
 
+            // Only a DL4 or DL5 report is written back, and that is checked before FileMode.Create
+            // empties the file.
+            if (!strDataVersion.StartsWith("DL4-") && !strDataVersion.StartsWith("DL5-"))
+            {
+                return false;
+            }
+
             FileStream f = null;
             BinaryWriter b = null;
 
@@ -485,8 +492,7 @@ namespace DL5c
                     using (b = new BinaryWriter(f))
                     {
                         // ReadFromFile always reads a version string first, so a "DL4-" or "DL5-"
-                        // version is written back. Substring(0, 4) throws when the version is
-                        // shorter than four characters, and that ends up in the catch below.
+                        // version is written back.
                         if(strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-")
                         {
                             WriteStringToFile(strDataVersion, b, false);
@@ -601,7 +607,7 @@ namespace DL5c
                 return false;
             }
            
-            return true;
+            return !bError;
         }
 
         private JArray getJsonArray(JObject jObject, String key)
@@ -870,13 +876,11 @@ namespace DL5c
                                         {
                                             using (bPic = new BinaryWriter(fPic))
                                             {
-                                                bPic.Write(b.ReadBytes(PicLength));
-                                                // The bitmap is built from the same stream just
-                                                // written to, before the stream is disposed. The
-                                                // writer is not flushed first, so the bitmap only
-                                                // sees the bytes if BinaryWriter.Write passes them
-                                                // straight through to the FileStream.
-                                                PicImages[i-1] = new Bitmap(fPic);
+                                                byte[] PicBytes = b.ReadBytes(PicLength);
+                                                bPic.Write(PicBytes);
+                                                // The bitmap gets its own stream of the photo
+                                                // bytes, which stays open as long as the bitmap.
+                                                PicImages[i-1] = new Bitmap(new MemoryStream(PicBytes));
                                             }
                                         }
                                     }
@@ -899,13 +903,13 @@ namespace DL5c
             }
             catch (Exception exc)
             {
-                // Any other read failure is only shown to the user. The method still returns true,
-                // so a caller cannot tell a truncated file from a complete one by the return
-                // value.
+                // Any other read failure is shown to the user and fails the load.
                 MessageBox.Show(exc.Message, "Reading Report Data");
+                return false;
             }
 
-            return true;
+            // A string record that failed to read fails the load too.
+            return !bError;
         }
 
         void ComputeSpecTimes()

@@ -249,6 +249,8 @@ namespace DL5c
     public void WriteToFile()
     {
       if (bError) return;
+      // Only a DL4 or DL5 report is written back, checked before FileMode.Create empties the file
+      if (!strDataVersion.StartsWith("DL4-") && !strDataVersion.StartsWith("DL5-")) return;
       System.IO.FileStream fStream = null;
       System.IO.BinaryWriter bWriter = null;
       try
@@ -261,7 +263,7 @@ namespace DL5c
             // Version dl4-xxx
             //
             // Just write data version string
-            if (strDataVersion.Substring(0, 4) == "DL4-")
+            if (strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-")
             {
               WriteStringToFile(strDataVersion, bWriter, false);
             }
@@ -460,7 +462,7 @@ namespace DL5c
     {
       // Accepts 7-char "DL4-" names or "DL5-" names. A fifth char 'a' means version 0. Otherwise
       // chars 4..6 are parsed as the number, so "DL5-002" gives 2.
-      if (strDataVersion.Length == 7 && strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-")
+      if (strDataVersion.Length == 7 && (strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-"))
       { // Got dl4-a(0),dl4-bxx(1)
         // Got dl5-a(0),dl4-bxx(1)
         if (strDataVersion[4] == 'a')
@@ -615,9 +617,10 @@ namespace DL5c
                     {
                       using (bWtr = new BinaryWriter(stm))
                       {
-                        bWtr.Write(bReader2.ReadBytes(NumBytes));
-                        // Create an image from the file
-                        PicImages[i - 1] = new Bitmap(stm);
+                        byte[] PicBytes = bReader2.ReadBytes(NumBytes);
+                        bWtr.Write(PicBytes);
+                        // Create an image from its own stream of the photo bytes, open as long as the image
+                        PicImages[i - 1] = new Bitmap(new MemoryStream(PicBytes));
                       }
                     }
                   }
@@ -640,8 +643,10 @@ namespace DL5c
       catch (Exception ex)
       {
         MessageBox.Show(ex.Message,"Reading Report Data");
+        return false;
       }
-      return true;
+      // a string record that failed to read fails the load too
+      return !bError;
     }
 
     void ComputeSpecTimes()

@@ -28,6 +28,23 @@ namespace DL5c.Tests
         }
 
         [Fact]
+        public void NoteAppendedAfterAFailedOpenLeavesTheReportFilesAsTheyWere()
+        {
+            string dir = Reports.NewFolder();
+            string path = Reports.WriteDl5(dir, "joint1.dl5", "DL5-002");
+            string wrong = Path.Combine(dir, "wrong.dl6");
+            File.WriteAllText(wrong, "not a report");
+            byte[] report = File.ReadAllBytes(path);
+            using (FormDL5c form = Reports.NewForm(path))
+            {
+                Assert.False(Reports.Open(form, wrong));
+                Reports.AppendNote(form, "lost note");
+                Assert.Equal(report, File.ReadAllBytes(path));
+                Assert.Equal("not a report", File.ReadAllText(wrong));
+            }
+        }
+
+        [Fact]
         public void NotesAppendedToDl6ReportShowOnceEachAndLeaveTheLoggerNotes()
         {
             string path = Reports.WriteDl6(Reports.NewFolder(), "joint3.dl6");

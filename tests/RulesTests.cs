@@ -43,8 +43,11 @@ namespace DL5c.Tests
             string path = Reports.WriteDl5(dir, "cut.dl5", "DL5-002");
             byte[] bytes = File.ReadAllBytes(path);
             File.WriteAllBytes(path, bytes.Take(700).ToArray());
-            rpt = Read(path);
-            Assert.Contains("Reading Report Data", Reports.LastMessage);
+            rpt = new ReportFile();
+            bool ok = true;
+            string message = Reports.DismissMessageBoxes(() => ok = rpt.ReadFromFile(path));
+            Assert.False(ok);
+            Assert.Contains("Reading Report Data", message);
             Assert.Empty(rpt.aListPressurePSI);
         }
 
@@ -76,6 +79,27 @@ namespace DL5c.Tests
                 Assert.False(Reports.Open(form, wrong));
                 Assert.Equal("", Reports.Get<System.Windows.Forms.TextBox>(form, "textBoxReport").Text);
                 Assert.False(Reports.Get<bool>(form, "bReportLoaded"));
+            }
+        }
+
+        [Fact]
+        public void Dl6ReportTimeIsShownInTheZoneItWasLoggedInAndNeedsNoGps()
+        {
+            // createTime 1765000000000 is 2025-12-06 05:46:40 UTC, in winter time everywhere named
+            string dir = Reports.NewFolder();
+            string json = Reports.Dl6Json.Replace("PRESSURES", "0, 290, 0").Replace("TIMES", "0, 1000, 2000")
+                .Replace("\"coordinates\"", "\"noGps\"");        // a joint logged without GPS
+            foreach (string[] zone in new[] {
+                new[] { "Hora estándar central", "2025-12-05 23:46:40" }, new[] { "Hora estándar oriental", "2025-12-06 00:46:40" },
+                new[] { "Atlantic Standard Time", "2025-12-06 01:46:40" }, new[] { "Alaska Standard Time", "2025-12-05 20:46:40" },
+                new[] { "Central European Standard Time", "2025-12-06 06:46:40" }, new[] { "Brasilia Standard Time", "2025-12-06 02:46:40" },
+                new[] { "Hawaii-Aleutian Standard Time", "2025-12-05 19:46:40" }, new[] { "Azores Standard Time", "2025-12-06 04:46:40" } })
+            {
+                Dl6Parser parser = new Dl6Parser(new ReportFile(),
+                    Reports.WriteDl6(dir, "joint.dl6", json.Replace("GMT+00:00", zone[0])));
+                Assert.False(parser.isError());
+                Assert.StartsWith(zone[1], parser.getJointReport().strDateAndTime);
+                Assert.Equal("", parser.getJointReport().strLoggedGPSdata);
             }
         }
 
