@@ -66,6 +66,10 @@ namespace DL5c
 		
 		private void textBoxNotesToAppend_TextChanged(object sender, EventArgs e)
 		{
+			// Pasted text is cut back to the limit that typed keys keep to.
+			int room = Math.Max(0, MaxNumOfChars - textBoxNotes.TextLength);
+			if (textBoxNotesToAppend.TextLength > room)
+				textBoxNotesToAppend.Text = textBoxNotesToAppend.Text.Substring(0, room);
 			UpdateNumCharMessage();
 		}
 		

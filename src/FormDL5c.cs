@@ -877,6 +877,10 @@ namespace DL5c
                     SetupReportFile();
                 }   // more Report Files to print
             }    // end if we're in Print Many Reports
+            fTitle.Dispose();
+            fIdent.Dispose();
+            fReport.Dispose();
+            fTextboxSubtitle.Dispose();
 
         }                 // printDocumentDL4_PrintPage()
         // END OF PRINT METHODS
@@ -1078,7 +1082,8 @@ namespace DL5c
             // FileNames and SafeFileNames are parallel arrays, so one index names the same file in
             // both lists.
             openFileDialogDL4.Multiselect = true;        // allow multiple Report Files to be selected
-            openFileDialogDL4.ShowDialog();
+            if (openFileDialogDL4.ShowDialog() != DialogResult.OK)
+                return;                                  // no Report Files selected, nothing to print
             aListFileNamesWithPath.Clear();              //
             aListFileNamesOnly.Clear();
             aListFileNamesWithPath.AddRange(openFileDialogDL4.FileNames);

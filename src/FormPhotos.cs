@@ -106,9 +106,9 @@ namespace DL5c
             double ImageHeightDivWidthRatio = (double)pictureBoxPhoto.Image.Height / (double)pictureBoxPhoto.Image.Width;
             int AspectWidth, AspectHeight;
             double ImageWidthDivHeightRatio = (double)pictureBoxPhoto.Image.Width / (double)pictureBoxPhoto.Image.Height;
-            // Exact double comparison, so only sizes giving exactly 0.8 (e.g. 1000x800) take the
-            // 4:5 pair; every other image uses 3:4.
-            if (ImageHeightDivWidthRatio == 0.8 || ImageWidthDivHeightRatio == 1.25) // 4:5
+            // Exact double comparison, so only sizes giving exactly 0.8 (e.g. 1000x800 or 800x1000)
+            // take the 4:5 pair; every other image uses 3:4.
+            if (ImageHeightDivWidthRatio == 0.8 || ImageWidthDivHeightRatio == 0.8) // 4:5
             {
                 AspectWidth = 4;
                 AspectHeight = 5;
@@ -232,18 +232,18 @@ namespace DL5c
                 PositionPictureBoxAndShowImage();
                 pictureBoxPhoto.SizeMode = PictureBoxSizeMode.StretchImage;
                 pictureBoxPhoto.Size = panelPhoto.Size;
-                panelPhoto.AutoScrollMargin = pictureBoxPhoto.Size;
+                panelPhoto.AutoScrollMargin = new Size(0, 0);     // the fitted photo needs no scrolling
             }
-            else // scale the photo from its own size and make the panel scrollable
+            else // scale the photo from its fitted size and make the panel scrollable
             {
-                // Above 100% the size comes from the image's own pixels, not the panel. At 120%,
-                // 4000x3000 becomes 4800x3600.
-                pictureBoxPhoto.Size = new Size(pictureBoxPhoto.Image.Width * PhotoZoomLevel / 100,
-                    pictureBoxPhoto.Image.Height * PhotoZoomLevel / 100);
+                // Above 100% the size comes from the fitted panel size. At 120%, a 400x300 panel
+                // gives 480x360.
+                pictureBoxPhoto.Size = new Size(panelPhoto.Width * PhotoZoomLevel / 100,
+                    panelPhoto.Height * PhotoZoomLevel / 100);
                 pictureBoxPhoto.SizeMode = PictureBoxSizeMode.StretchImage;
-                panelPhoto.AutoScrollMargin = pictureBoxPhoto.Size;
+                panelPhoto.AutoScrollMargin = new Size(0, 0);     // scrolling reaches the photo's edges, no further
                 panelPhoto.AutoScrollMinSize = pictureBoxPhoto.Size;
-                // Scrolling starts at 35% of the enlarged size, e.g. 1680,1260 for 4800x3600.
+                // Scrolling starts at 35% of the enlarged size, e.g. 168,126 for 480x360.
                 panelPhoto.AutoScrollPosition = new Point(pictureBoxPhoto.Width * 35 / 100, pictureBoxPhoto.Height * 35 / 100);
             }
 

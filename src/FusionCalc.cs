@@ -77,22 +77,21 @@ namespace DL5c
 			}
 		}
 
-		public int ConvertPressureToPSI(double PressureToConvert, int UnitInx)
+		public double ConvertPressureToPSI(double PressureToConvert, int UnitInx)
 		{
 			// converts the pressure from the selected pressure unit to PSI
 			switch (UnitInx)
 			{
 				default:
 				case 0:
-					// The cast to int truncates toward zero, so fractions are dropped: 2.9 bar
-					// gives (int)42.05 = 42 psi.
-					return (int)(PressureToConvert);
+					// Fractions are kept: 2.9 bar gives 42.05 psi.
+					return (PressureToConvert);
 				case 1:
-					return (int)(PressureToConvert * 14.5);
+					return (PressureToConvert * 14.5);
 				case 2:
-					return (int)(PressureToConvert * 14.2);
+					return (PressureToConvert * 14.2);
 				case 3:
-					return (int)(PressureToConvert * 145);
+					return (PressureToConvert * 145);
 			}
 		}
 

@@ -116,8 +116,10 @@ namespace DL5c.Tests
             Assert.Equal("Calibrate", calc.PSItoUserPressureValue(FusionCalc.NEEDS_CALIBRATION, 0));
             Assert.Equal("Comm. Error", calc.PSItoUserPressureValue(FusionCalc.COMM_ERROR, 0));
             Assert.Equal("??", calc.PSItoUserPressureValue(-1, 0));
-            Assert.Equal(42, calc.ConvertPressureToPSI(2.9, 1));
+            Assert.Equal(42.05, calc.ConvertPressureToPSI(2.9, 1), 6);
             Assert.Equal("180", calc.RecommendedPressure("75", 0, "30", 10, "5", "in²"));
+            // 5.2 bar is 75.4 psi: 29 + 75.4 * 100 / 5 = 1537 psi = 106.0 bar
+            Assert.Equal("106.0", calc.RecommendedPressure("5.2", 1, "2", 100, "5", "in²"));
             Assert.Equal("-----", calc.RecommendedPressure("", 0, "30", 10, "5", "in²"));
             Assert.Equal("-----", calc.RecommendedPressure("75", 0, "30", 0, "5", "in²"));
         }

@@ -63,6 +63,7 @@ namespace DL5c.Tests
                     Assert.Same(FormDL5c.JointReport.PicImages[0], photo.Image);
                     Reports.Call(photos, "buttonPlus_Click", null, EventArgs.Empty);
                     Assert.Equal("1.2x", Reports.Get<Label>(photos, "labelZoomLevel").Text);
+                    Assert.Equal(Reports.Get<Panel>(photos, "panelPhoto").Width * 120 / 100, photo.Width);
                     Reports.Call(photos, "buttonMinus_Click", null, EventArgs.Empty);
                     Assert.Equal("1.0x", Reports.Get<Label>(photos, "labelZoomLevel").Text);
                 });
@@ -164,6 +165,25 @@ namespace DL5c.Tests
                 Assert.Equal(2, pages.Length);
                 Assert.False(Same(pages[0], pages[1]));
                 Assert.True(Same(single, pages[1]));
+                Assert.False(Reports.Get<bool>(form, "bPrintManyReports"));
+
+                // Print Many with the file selection cancelled: nothing to print, no print dialog
+                string dialogs = "";
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Modal && f.Visible)
+                        {
+                            dialogs += f.Text + "|";
+                            f.DialogResult = dialogs.Count(c => c == '|') == 1 ? DialogResult.Cancel : DialogResult.OK;
+                            break;
+                        }
+                };
+                timer.Start();
+                try { Reports.Call(form, "printManyToolStripMenuItem_Click", null, EventArgs.Empty); }
+                finally { timer.Dispose(); }
+                Assert.Equal(1, dialogs.Count(c => c == '|'));
                 Assert.False(Reports.Get<bool>(form, "bPrintManyReports"));
             }
         }
