@@ -491,12 +491,9 @@ namespace DL5c
                 {
                     using (b = new BinaryWriter(f))
                     {
-                        // ReadFromFile always reads a version string first, so a "DL4-" or "DL5-"
-                        // version is written back.
-                        if(strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-")
-                        {
-                            WriteStringToFile(strDataVersion, b, false);
-                        }
+                        // ReadFromFile always reads a version string first, so the "DL4-" or "DL5-"
+                        // version checked above is written back.
+                        WriteStringToFile(strDataVersion, b, false);
                         WriteStringToFile(strSoftwareVersion, b, true);
                         WriteStringToFile(strSoftwareProductName, b, true);
                         WriteStringToFile(strSoftwareCopyright, b, true);

@@ -262,11 +262,8 @@ namespace DL5c
             //
             // Version dl4-xxx
             //
-            // Just write data version string
-            if (strDataVersion.Substring(0, 4) == "DL4-" || strDataVersion.Substring(0, 4) == "DL5-")
-            {
-              WriteStringToFile(strDataVersion, bWriter, false);
-            }
+            // Just write data version string, "DL4-" or "DL5-" as checked above
+            WriteStringToFile(strDataVersion, bWriter, false);
 
             // Version 0 records
             WriteStringToFile(strSoftwareVersion, bWriter, true);
