@@ -118,63 +118,61 @@ namespace DL5c
                 iFusionTypeAndSpecCode = -1;
                 if (strFusionType.Equals("BUTT")) {
                     if (strFusionSpec.Equals("BUTT_ASTM_F2620"))
-                        iFusionTypeAndSpecCode = 0;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620;
                     if (strFusionSpec.Equals("BUTT_ASTM_F2620_12"))
-                        iFusionTypeAndSpecCode = 19;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620_12;
                     if (strFusionSpec.Equals("BUTT_ASTM_F2620_13"))
-                        iFusionTypeAndSpecCode = 20;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620_13;
                     if (strFusionSpec.Equals("BUTT_ASTM_F2620_19"))
-                        iFusionTypeAndSpecCode = 21;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620_19;
                     if (strFusionSpec.Equals("BUTT_ISO21307_SINGLE_HIGH_IP"))
-                        iFusionTypeAndSpecCode = 1;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP;
                     if (strFusionSpec.Equals("BUTT_ISO21307_SINGLE_LOW_IP"))
-                        iFusionTypeAndSpecCode = 2;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_LOW_IP;
                     if (strFusionSpec.Equals("BUTT_ISO21307_DUAL_LOW_IP"))
-                        iFusionTypeAndSpecCode = 3;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_DUAL_LOW_IP;
                     if (strFusionSpec.Equals("BUTT_GIS_PL2_3"))
-                        iFusionTypeAndSpecCode = 4;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_GIS_PL2_3;
                     if (strFusionSpec.Equals("BUTT_WIS_04_32_08"))
-                        iFusionTypeAndSpecCode = 6;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08;
                     if (strFusionSpec.Equals("BUTT_PROFUSE"))
-                        iFusionTypeAndSpecCode = 5;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_PROFUSE;
                     if (strFusionSpec.Equals("DVS_2207_1"))
-                        iFusionTypeAndSpecCode = 10;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_1;
                     if (strFusionSpec.Equals("DVS_2207_1_2015"))
-                        iFusionTypeAndSpecCode = 15;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_1_2015;
                     if (strFusionSpec.Equals("DVS_2207_11"))
-                        iFusionTypeAndSpecCode = 11;
-                    if (strFusionSpec.Equals("DVS_2207_11"))
-                        iFusionTypeAndSpecCode = 11;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_11;
                     if (strFusionSpec.Equals("DS_INF_70_2_PE_HD"))
-                        iFusionTypeAndSpecCode = 13;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PE_HD;
                     if (strFusionSpec.Equals("DS_INF_70_2_PP"))
-                        iFusionTypeAndSpecCode = 14;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PP;
                     if (strFusionSpec.Equals("PPI_TR_33"))
-                        iFusionTypeAndSpecCode = 16;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33;
                     if (strFusionSpec.Equals("OTHER"))
-                        iFusionTypeAndSpecCode = 9;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.OTHER;
                     if (strFusionSpec.Equals("UGSI"))
-                        iFusionTypeAndSpecCode = 17;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.UGSI;
                     if (strFusionSpec.Equals("BUTT_WIS_04_32_08_V4"))
-                        iFusionTypeAndSpecCode = 18;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08_V4;
                     if (strFusionSpec.Equals("BUTT_ISO21307_SINGLE_HIGH_IP_17"))
-                        iFusionTypeAndSpecCode = 22;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP_17;
                     if (strFusionSpec.Equals("BUTT_ISO21307_SINGLE_LOW_IP_17"))
-                        iFusionTypeAndSpecCode = 23;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_LOW_IP_17;
                     if (strFusionSpec.Equals("BUTT_ISO21307_DUAL_LOW_IP_17"))
-                        iFusionTypeAndSpecCode = 24;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_DUAL_LOW_IP_17;
                     if (strFusionSpec.Equals("DVS_2207_11_17"))
-                        iFusionTypeAndSpecCode = 25;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_11_17;
                     if (strFusionSpec.Equals("BUTT_ASTM_F2620_12_OC"))
-                        iFusionTypeAndSpecCode = 26;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620_12_OC;
                     if (strFusionSpec.Equals("BUTT_ASTM_F2620_19_OC"))
-                        iFusionTypeAndSpecCode = 27;
+                        iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620_19_OC;
                 } else if (strFusionType.Equals("SIDEWALL")) {
-                    iFusionTypeAndSpecCode = 7;
+                    iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL;
                 } else if (strFusionType.Equals("MITER")) {
-                    iFusionTypeAndSpecCode = 12;
+                    iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.MITER;
                 } else if (strFusionType.Equals("DUAL")) { 
-                    iFusionTypeAndSpecCode = 8;
+                    iFusionTypeAndSpecCode = (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT;
                 }
 
 
@@ -357,7 +355,7 @@ namespace DL5c
                         string text = getJsonString(note, "note");
                         if (text != null && text.Length > 0)
                         {
-                            string[] lines = (text).Split(new[] { '\n' });
+                            string[] lines = text.Split(new[] { '\n' });
                             foreach (string line in lines)
                             {
                                 strTotalNotes += line + "\r\n";
@@ -372,7 +370,7 @@ namespace DL5c
                     {
                         if (note != null && note.Length > 0)
                         {
-                            string[] lines = (note).Split(new[] { '\n' });
+                            string[] lines = note.Split(new[] { '\n' });
                             foreach (string line in lines)
                             {
                                 strTotalNotes += line + "\r\n";
@@ -406,8 +404,7 @@ namespace DL5c
                 jointReport.strDiagnosticInfo = getJsonString(rootData, "");
 
                 // Joint Aborted
-                bool bval = getJsonBoolean(rootData, "abortFlag");
-                jointReport.jointAborted = bval;
+                jointReport.jointAborted = getJsonBoolean(rootData, "abortFlag");
 
                 // Sensor/DataLogger Serial No
                 string strSerialNumber = getJsonString(rootData, "computerSerialNumber");
@@ -479,7 +476,7 @@ namespace DL5c
                 jointReport.strExtProbeTemp = tempAs + tempBs;
 
                 //
-                // New and Fields
+                // New DL6 fields
                 //
                 jointReport.projectNumber = getJsonInt(rootData, "projectNumber");
                 jointReport.pullNumber = getJsonInt(rootData, "pullNumber");
@@ -613,10 +610,10 @@ namespace DL5c
                 string jformat = "{0:D3}";
                 string jformat2 = "{0:D2}";
                 string yearpart = pdate.Substring(0, 4);
-                string timepart = pdate.Substring(5, 2);
+                string monthpart = pdate.Substring(5, 2);
                 string daypart = pdate.Substring(8, 2);
 
-                DateTime dt = new DateTime(Convert.ToInt32(yearpart), Convert.ToInt32(timepart), Convert.ToInt32(daypart));
+                DateTime dt = new DateTime(Convert.ToInt32(yearpart), Convert.ToInt32(monthpart), Convert.ToInt32(daypart));
 
                 System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
                 System.Globalization.Calendar calendar = ci.Calendar;
@@ -637,10 +634,10 @@ namespace DL5c
             {
                 string jformat = "{0:D3}";
                 string yearpart = pdate.Substring(0, 4);
-                string timepart = pdate.Substring(5, 2);
+                string monthpart = pdate.Substring(5, 2);
                 string daypart = pdate.Substring(8, 2);
 
-                DateTime dt = new DateTime(Convert.ToInt32(yearpart), Convert.ToInt32(timepart), Convert.ToInt32(daypart));
+                DateTime dt = new DateTime(Convert.ToInt32(yearpart), Convert.ToInt32(monthpart), Convert.ToInt32(daypart));
 
                 jtgDate = yearpart.Substring(2, 2) + string.Format(jformat, dt.DayOfYear);
             }
@@ -779,13 +776,6 @@ namespace DL5c
             rootData = null;
             try
             {
-                string origFileName = new FileInfo(strFileName).Name;
-                string strEncryptedZip =
-                    origFileName.Replace(".dl6", ".zip");
-                strEncryptedZip =
-                    origFileName.Replace(".dl7", ".zip");
-
-
                 string tempZipFile = Path.Combine(strTempFolder, Path.GetRandomFileName());
                 try
                 {
@@ -794,9 +784,8 @@ namespace DL5c
                         File.Delete(tempZipFile);
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string strErr = ex.Message;
                     bRet = false;
                 }
 
@@ -813,9 +802,8 @@ namespace DL5c
                             }
                             Directory.CreateDirectory(tempUnzipDir);
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            string strErr = ex.Message;
                             bRet = false;
                         }
 
@@ -830,9 +818,8 @@ namespace DL5c
                                 File.Delete(tempZipFile);
                                 jointReport.dl6TempPath = tempUnzipDir;
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
-                                string strErr = ex.Message;
                                 bRet = false;
                             }
                         }
@@ -840,7 +827,6 @@ namespace DL5c
                         if (bRet)
                         {
                             // In the extracted temp directory, find images and reports
-                            List<string> filePaths = new List<string>();
                             List<string> fileNamesOnly = Directory.GetFiles(tempUnzipDir).Select(Path.GetFileName).ToList();
                             int iPicIndex = 0;
                             foreach (string fileName in fileNamesOnly)
@@ -873,7 +859,7 @@ namespace DL5c
                     }
                 }         
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 bRet = false;
             }
@@ -912,8 +898,7 @@ namespace DL5c
             {
                 val = (string)jObject.GetValue(key);
             }
-            catch (Exception ex) {
-                string errMsg = ex.Message;
+            catch (Exception) {
             }
             return (val);
         }
@@ -925,9 +910,8 @@ namespace DL5c
             {
                 val = (long)jObject.GetValue(key);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string errMsg = ex.Message;
             }
             return (val);
         }
@@ -939,9 +923,8 @@ namespace DL5c
             {
                 val = (double)jObject.GetValue(key);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string errMsg = ex.Message;
             }
             return (val);
         }
@@ -953,9 +936,8 @@ namespace DL5c
             {
                 val = (int)jObject.GetValue(key);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string errMsg = ex.Message;
             }
             return (val);
         }
@@ -966,9 +948,8 @@ namespace DL5c
             try
             {
                 val = (bool)jObject.GetValue(key);
-            } catch (Exception ex)
+            } catch (Exception)
             {
-                string errMsg = ex.Message;
             }
             return (val);
         }
@@ -980,18 +961,17 @@ namespace DL5c
             {
                 val = (JObject)jObject.GetValue(key);
             }
-            catch (Exception ex1)
+            catch (Exception)
             {
                 try
                 {
                     JValue val1 = (JValue) jObject.GetValue(key);
                     if (val1 != null)
                     {
-                        val = (JObject) JObject.Parse(val1.ToString());
+                        val = JObject.Parse(val1.ToString());
                     }
                 }
-                catch (Exception ex2) {
-                    string errMsg = ex2.Message;
+                catch (Exception) {
                 }
             }
             return (val);
@@ -1004,9 +984,8 @@ namespace DL5c
             {
                 val = (JArray)jObject.GetValue(key);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string errMsg = ex.Message;
             }
             return (val);
         }
@@ -1029,9 +1008,8 @@ namespace DL5c
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                string errMsg = ex.Message;
                 result = false;
             }
             return (result);
@@ -1074,12 +1052,9 @@ namespace DL5c
                 nBox[nA] = nBox[nB];
                 nBox[nB] = y;
             }
-            for (int i = 0; i < 1; i++)
-            {
-                x = y = 0;
-                nA = 0;
-                nB = 0;
-            }
+            x = y = 0;
+            nA = 0;
+            nB = 0;
             for (nC = 0; nC < dataLen; nC++)
             {
                 nA = (nA + 1) % 256;
