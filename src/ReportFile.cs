@@ -304,7 +304,7 @@ namespace DL5c
                 }
                 else
                 {
-                    bWriter.Write((int)0);
+                    bWriter.Write(0);
                 }
             }
             catch (Exception exc)
@@ -395,15 +395,13 @@ namespace DL5c
                 return false;
 
             //write data to the report file
-            FileStream f = null;
-            BinaryWriter b = null;
             bool success = true;
 
             try
             {
-                using (f = new FileStream(repFilePath, FileMode.Create))
+                using (FileStream f = new FileStream(repFilePath, FileMode.Create))
                 {
-                    using (b = new BinaryWriter(f))
+                    using (BinaryWriter b = new BinaryWriter(f))
                     {
                         b.Write(bytes);
                     }
@@ -436,9 +434,9 @@ namespace DL5c
                             //write encrypted data to the report file
                             try
                             {
-                                using (f = new FileStream(strReportFileName, FileMode.Create))
+                                using (FileStream f = new FileStream(strReportFileName, FileMode.Create))
                                 {
-                                    using (b = new BinaryWriter(f))
+                                    using (BinaryWriter b = new BinaryWriter(f))
                                     {
                                         b.Write(encBytes);
                                     }
@@ -452,11 +450,10 @@ namespace DL5c
                         }
                     }
                 }
-                catch (Exception exc)
+                catch (Exception)
                 {
                     // A failure to zip or encrypt is not shown to the user; only the false result
                     // reports it.
-                    var tmp = exc.Message;
                     success = false;
                 }
             }
@@ -482,14 +479,12 @@ namespace DL5c
                 return false;
             }
 
-            FileStream f = null;
-            BinaryWriter b = null;
 
             try
             {
-                using (f = new FileStream(strReportFileName, FileMode.Create))
+                using (FileStream f = new FileStream(strReportFileName, FileMode.Create))
                 {
-                    using (b = new BinaryWriter(f))
+                    using (BinaryWriter b = new BinaryWriter(f))
                     {
                         // ReadFromFile always reads a version string first, so the "DL4-" or "DL5-"
                         // version checked above is written back.
@@ -577,11 +572,9 @@ namespace DL5c
                             {                                
                                 if (File.Exists(GetPhotoFullPathName(i)))
                                 {                                    
-                                    FileStream fPic = null;
-                                    BinaryReader bPic = null;
-                                    using (fPic = new FileStream(GetPhotoFullPathName(i), FileMode.Open, FileAccess.Read))
+                                    using (FileStream fPic = new FileStream(GetPhotoFullPathName(i), FileMode.Open, FileAccess.Read))
                                     {
-                                        using (bPic = new BinaryReader(fPic))
+                                        using (BinaryReader bPic = new BinaryReader(fPic))
                                         {
                                             PicLength = (int)fPic.Length;
                                             b.Write(PicLength);
@@ -592,7 +585,7 @@ namespace DL5c
                                 }
                                 else
                                 {
-                                    b.Write((int)0);
+                                    b.Write(0);
                                 }
                             }
                         }
@@ -644,8 +637,7 @@ namespace DL5c
 
         public string GetPhotoFileName(int PhotoNum)
         {
-            string strTemp = "Pic" + PhotoNum.ToString() + ".jpg";
-            return strTemp;
+            return "Pic" + PhotoNum.ToString() + ".jpg";
         }
 
         /// <summary>
@@ -654,8 +646,7 @@ namespace DL5c
         /// </summary>
         public string GetPhotoFullPathName(int PhotoNum)
         {
-            string strTemp = Path.Combine(strTempFolder, GetPhotoFileName(PhotoNum));
-            return strTemp;
+            return Path.Combine(strTempFolder, GetPhotoFileName(PhotoNum));
         }
 
         private static long RemainingBytes(BinaryReader bReader)
@@ -736,7 +727,7 @@ namespace DL5c
                         }
                         catch (Exception exc)
                         {
-                            MessageBox.Show(exc.Message, FormDL5c.GetDisplayText(161));
+                            MessageBox.Show(exc.Message, FormDL5c.GetDisplayText(FormDL5c.DT.idx_UnknownDataVersion));
                             return false;
                         }
 
@@ -745,7 +736,7 @@ namespace DL5c
                 }
             }
 
-            MessageBox.Show(FormDL5c.GetDisplayText(161));
+            MessageBox.Show(FormDL5c.GetDisplayText(FormDL5c.DT.idx_UnknownDataVersion));
             return false;
         }
 
@@ -758,14 +749,12 @@ namespace DL5c
                 return false;
             }
 
-            FileStream f = null;
-            BinaryReader b = null;
 
             try
             {
-                using (f = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
+                using (FileStream f = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
                 {
-                    using (b = new BinaryReader(f))
+                    using (BinaryReader b = new BinaryReader(f))
                     {
                         // The data version string is the only record written without inversion. It
                         // has to be read plain so that CheckDataVersion can examine it before
@@ -811,15 +800,15 @@ namespace DL5c
                         MaxPressurePSI = b.ReadInt16();
                         aListPressurePSI.Clear();
                         aListTimeMS.Clear();
-                        int TempInt = b.ReadInt32();
+                        int NumPoints = b.ReadInt32();
                         // Each sample is an Int32 time plus an Int16 pressure, six bytes in all. A
                         // count that cannot fit in what is left is treated as a truncated file
                         // before any samples are added. A zero or negative count reads no samples.
-                        if (TempInt > RemainingBytes(b) / 6)
+                        if (NumPoints > RemainingBytes(b) / 6)
                         {
                             throw new EndOfStreamException();
                         }
-                        for (; TempInt > 0; TempInt--)
+                        for (; NumPoints > 0; NumPoints--)
                         {
                             aListTimeMS.Add(b.ReadInt32());
                             aListPressurePSI.Add(b.ReadInt16());
@@ -858,8 +847,6 @@ namespace DL5c
                                 PicLength = b.ReadInt32();
                                 if (PicLength > 0)
                                 {
-                                    FileStream fPic = null;
-                                    BinaryWriter bPic = null;
                                     try
                                     {
                                         // The picture length is checked against the bytes left so
@@ -869,9 +856,9 @@ namespace DL5c
                                         {
                                             throw new EndOfStreamException();
                                         }
-                                        using (fPic = new FileStream(GetPhotoFullPathName(i), FileMode.Create))
+                                        using (FileStream fPic = new FileStream(GetPhotoFullPathName(i), FileMode.Create))
                                         {
-                                            using (bPic = new BinaryWriter(fPic))
+                                            using (BinaryWriter bPic = new BinaryWriter(fPic))
                                             {
                                                 byte[] PicBytes = b.ReadBytes(PicLength);
                                                 bPic.Write(PicBytes);
@@ -937,26 +924,26 @@ namespace DL5c
 
         /// <summary>
         /// Accepts only the seven-character form "H:MM:SS", such as "1:05:30" = 3600 + 300 + 30 =
-        /// 5730 seconds. Any other length, a separator in the wrong place or a non-numeric part
+        /// 3930 seconds. Any other length, a separator in the wrong place or a non-numeric part
         /// gives 0.
         /// </summary>
         int ConvertTimeStringToSeconds(string strTime)
         {
-            int iTemp, iTemp2, iTemp3, iTemp4;
+            int Hours, Minutes, Seconds, TotalTime;
             if (strTime.Length == 7)
             {
                 if ((strTime[1] == ':') && (strTime[4] == ':'))
                 {
                     try
                     {
-                        iTemp = Convert.ToInt32(strTime.Substring(0, 1));
-                        iTemp2 = Convert.ToInt32(strTime.Substring(2, 2));
-                        iTemp3 = Convert.ToInt32(strTime.Substring(5, 2));
-                        iTemp4 = (iTemp * 60 * 60) + (iTemp2 * 60) + iTemp3;
+                        Hours = Convert.ToInt32(strTime.Substring(0, 1));
+                        Minutes = Convert.ToInt32(strTime.Substring(2, 2));
+                        Seconds = Convert.ToInt32(strTime.Substring(5, 2));
+                        TotalTime = (Hours * 60 * 60) + (Minutes * 60) + Seconds;
                     }
                     catch (Exception)
                     {
-                        iTemp4 = 0;
+                        TotalTime = 0;
                     }
                 }
                 else
@@ -969,7 +956,7 @@ namespace DL5c
                 return 0;
             }
 
-            return iTemp4;
+            return TotalTime;
         }
     }
 }

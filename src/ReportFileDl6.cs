@@ -251,13 +251,11 @@ namespace DL5c
       if (bError) return;
       // Only a DL4 or DL5 report is written back, checked before FileMode.Create empties the file
       if (!strDataVersion.StartsWith("DL4-") && !strDataVersion.StartsWith("DL5-")) return;
-      System.IO.FileStream fStream = null;
-      System.IO.BinaryWriter bWriter = null;
       try
       {
-        using (fStream = new FileStream(strReportFileName, FileMode.Create))
+        using (FileStream fStream = new FileStream(strReportFileName, FileMode.Create))
         {
-          using (bWriter = new BinaryWriter(fStream))
+          using (BinaryWriter bWriter = new BinaryWriter(fStream))
           {
             //
             // Version dl4-xxx
@@ -347,11 +345,9 @@ namespace DL5c
                 // Photos are saved from the temp files Pic1.jpg..Pic8.jpg, not from PicImages.
                 if (File.Exists(GetPhotoFullPathName(i)))
                 {
-                  System.IO.FileStream stm = null;
-                  System.IO.BinaryReader bRdr = null;
-                  using (stm = new FileStream(GetPhotoFullPathName(i), FileMode.Open, FileAccess.Read))
+                  using (FileStream stm = new FileStream(GetPhotoFullPathName(i), FileMode.Open, FileAccess.Read))
                   {
-                    using (bRdr = new BinaryReader(stm))
+                    using (BinaryReader bRdr = new BinaryReader(stm))
                     {
                       int intLen;
                       intLen = (int)stm.Length;
@@ -493,17 +489,15 @@ namespace DL5c
       bDL4mUGSIreport = false;
       if (bError) return false;
 
-      System.IO.FileStream fStream = null;
-      System.IO.BinaryReader bReader2 = null;
       try
       {
-        using (fStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
+        using (FileStream fStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
         {
-          using (bReader2 = new BinaryReader(fStream))
+          using (BinaryReader bReader = new BinaryReader(fStream))
           {
             // The data version is the only string stored uninverted. Every later string is read
             // with bInvert true.
-            ReadStringFromFile(ref strDataVersion, bReader2, false);
+            ReadStringFromFile(ref strDataVersion, bReader, false);
             if (!CheckDataVersion())
             {   // prob wrong file type loaded
               return false;
@@ -511,110 +505,108 @@ namespace DL5c
             //
             // Version 0 records
             //
-            ReadStringFromFile(ref strSoftwareVersion, bReader2, true);
-            ReadStringFromFile(ref strSoftwareProductName, bReader2, true);
+            ReadStringFromFile(ref strSoftwareVersion, bReader, true);
+            ReadStringFromFile(ref strSoftwareProductName, bReader, true);
             // Set only when the product name contains "DL4mUGSI". It was reset to false at the
             // start of ReadFromFile.
             if (strSoftwareProductName.IndexOf("DL4mUGSI") != -1) { bDL4mUGSIreport = true; } // see if its a micro UGSI report
-            ReadStringFromFile(ref strSoftwareCopyright, bReader2, true);
-            ReadStringFromFile(ref strDateAndTime, bReader2, true);
-            ReadStringFromFile(ref strOperatorNumber, bReader2, true);
-            ReadStringFromFile(ref strJobNumber, bReader2, true);
-            JointNumber = bReader2.ReadInt32();
-            ReadStringFromFile(ref strMachineID, bReader2, true);
-            ReadStringFromFile(ref strMachineModel, bReader2, true);
-            ReadStringFromFile(ref strPistonArea, bReader2, true);
-            ReadStringFromFile(ref strFusionTypeAndSpec, bReader2, true);
-            ReadStringFromFile(ref strPipeMaterial, bReader2, true);
-            PressureUnitInx = bReader2.ReadInt16();
-            ReadStringFromFile(ref strPressureUnit, bReader2, true);
-            ReadStringFromFile(ref strBeadIFP, bReader2, true);
-            ReadStringFromFile(ref strSoakIFP, bReader2, true);
-            ReadStringFromFile(ref strFuseIFP, bReader2, true);
-            ReadStringFromFile(ref strCoolIFP, bReader2, true);
-            ReadStringFromFile(ref strRecBeadPressure, bReader2, true);
-            ReadStringFromFile(ref strRecSoakPressure, bReader2, true);
-            ReadStringFromFile(ref strRecFusePressure, bReader2, true);
-            ReadStringFromFile(ref strRecCoolPressure, bReader2, true);
-            ReadStringFromFile(ref strHeaterTempAndUnit, bReader2, true);
-            ReadStringFromFile(ref strRecBeadTime, bReader2, true);
-            ReadStringFromFile(ref strRecSoakTime, bReader2, true);
-            ReadStringFromFile(ref strRecOpenCloseTime, bReader2, true);
-            ReadStringFromFile(ref strRecFuseTime, bReader2, true);
-            ReadStringFromFile(ref strRecCoolTime, bReader2, true);
-            ReadStringFromFile(ref strDragPressure, bReader2, true);
-            MaxPressurePSI = bReader2.ReadInt16();
+            ReadStringFromFile(ref strSoftwareCopyright, bReader, true);
+            ReadStringFromFile(ref strDateAndTime, bReader, true);
+            ReadStringFromFile(ref strOperatorNumber, bReader, true);
+            ReadStringFromFile(ref strJobNumber, bReader, true);
+            JointNumber = bReader.ReadInt32();
+            ReadStringFromFile(ref strMachineID, bReader, true);
+            ReadStringFromFile(ref strMachineModel, bReader, true);
+            ReadStringFromFile(ref strPistonArea, bReader, true);
+            ReadStringFromFile(ref strFusionTypeAndSpec, bReader, true);
+            ReadStringFromFile(ref strPipeMaterial, bReader, true);
+            PressureUnitInx = bReader.ReadInt16();
+            ReadStringFromFile(ref strPressureUnit, bReader, true);
+            ReadStringFromFile(ref strBeadIFP, bReader, true);
+            ReadStringFromFile(ref strSoakIFP, bReader, true);
+            ReadStringFromFile(ref strFuseIFP, bReader, true);
+            ReadStringFromFile(ref strCoolIFP, bReader, true);
+            ReadStringFromFile(ref strRecBeadPressure, bReader, true);
+            ReadStringFromFile(ref strRecSoakPressure, bReader, true);
+            ReadStringFromFile(ref strRecFusePressure, bReader, true);
+            ReadStringFromFile(ref strRecCoolPressure, bReader, true);
+            ReadStringFromFile(ref strHeaterTempAndUnit, bReader, true);
+            ReadStringFromFile(ref strRecBeadTime, bReader, true);
+            ReadStringFromFile(ref strRecSoakTime, bReader, true);
+            ReadStringFromFile(ref strRecOpenCloseTime, bReader, true);
+            ReadStringFromFile(ref strRecFuseTime, bReader, true);
+            ReadStringFromFile(ref strRecCoolTime, bReader, true);
+            ReadStringFromFile(ref strDragPressure, bReader, true);
+            MaxPressurePSI = bReader.ReadInt16();
             // PressureProfile data (convert to int & bits to get rid of 8388608 error)
             aListPressurePSI.Clear();
             aListTimeMS.Clear();
             int NumPoints;
             // Any earlier points were cleared above, so the lists hold only this file's curve.
-            NumPoints = bReader2.ReadInt32();
+            NumPoints = bReader.ReadInt32();
             // Each point is an Int32 time plus an Int16 pressure, which is 6 bytes. For example,
             // 1000 points need 6000 bytes left in the file. The long cast stops the product from
             // overflowing.
-            if ((long)NumPoints * 6 > BytesRemaining(bReader2))
+            if ((long)NumPoints * 6 > BytesRemaining(bReader))
             {
               throw new EndOfStreamException();
             }
             for (int i = 0; i < NumPoints; i++)
             {
-              aListTimeMS.Add(bReader2.ReadInt32());
-              aListPressurePSI.Add(bReader2.ReadInt16());
+              aListTimeMS.Add(bReader.ReadInt32());
+              aListPressurePSI.Add(bReader.ReadInt16());
             }
 
-            ReadStringFromFile(ref strNotes, bReader2, true);
-            ReadStringFromFile(ref strDiagnosticInfo, bReader2, true);
-            ReadStringFromFile(ref strReconSerialNum, bReader2, true);
-            ReadStringFromFile(ref strDL4serialNum, bReader2, true);
-            ReadStringFromFile(ref strCalibrationDate, bReader2, true);
-            ReadStringFromFile(ref strDL4fmVersion, bReader2, true);
-            FusionTypeAndSpecCode = bReader2.ReadInt16();
-            SidewallEnterForceFromLabel = bReader2.ReadInt16();
-            ReadStringFromFile(ref strExtProbeTemp, bReader2, true);
+            ReadStringFromFile(ref strNotes, bReader, true);
+            ReadStringFromFile(ref strDiagnosticInfo, bReader, true);
+            ReadStringFromFile(ref strReconSerialNum, bReader, true);
+            ReadStringFromFile(ref strDL4serialNum, bReader, true);
+            ReadStringFromFile(ref strCalibrationDate, bReader, true);
+            ReadStringFromFile(ref strDL4fmVersion, bReader, true);
+            FusionTypeAndSpecCode = bReader.ReadInt16();
+            SidewallEnterForceFromLabel = bReader.ReadInt16();
+            ReadStringFromFile(ref strExtProbeTemp, bReader, true);
             // Version 1 records
             if (DataVersionNum > 0)
             {
-              SpecialCode = bReader2.ReadInt16();
-              MaxBeadPressurePSI = bReader2.ReadInt16();
-              MinBeadPressurePSI = bReader2.ReadInt16();
-              MaxSoakPressurePSI = bReader2.ReadInt16();
-              MinSoakPressurePSI = bReader2.ReadInt16();
-              MaxFusePressurePSI = bReader2.ReadInt16();
-              MinFusePressurePSI = bReader2.ReadInt16();
-              MaxCoolPressurePSI = bReader2.ReadInt16();
-              MinCoolPressurePSI = bReader2.ReadInt16();
+              SpecialCode = bReader.ReadInt16();
+              MaxBeadPressurePSI = bReader.ReadInt16();
+              MinBeadPressurePSI = bReader.ReadInt16();
+              MaxSoakPressurePSI = bReader.ReadInt16();
+              MinSoakPressurePSI = bReader.ReadInt16();
+              MaxFusePressurePSI = bReader.ReadInt16();
+              MinFusePressurePSI = bReader.ReadInt16();
+              MaxCoolPressurePSI = bReader.ReadInt16();
+              MinCoolPressurePSI = bReader.ReadInt16();
             }
             // Version 2 records
             if (DataVersionNum > 1)
             {
-              ReadStringFromFile(ref strLoggedGPSdata, bReader2, true);
-              ReadStringFromFile(ref strGPSlatLong, bReader2, true);
+              ReadStringFromFile(ref strLoggedGPSdata, bReader, true);
+              ReadStringFromFile(ref strGPSlatLong, bReader, true);
               NumPicsInReport = 0;// using for load
               // Photo images
               for (int i = 1; i <= MaxNumPics; i++)
               {
                 int NumBytes;
-                NumBytes = bReader2.ReadInt32();
+                NumBytes = bReader.ReadInt32();
                 // A length of 0 marks an empty slot, and no bytes follow it.
                 if (NumBytes > 0)
                 {
-                  FileStream stm = null;
-                  BinaryWriter bWtr = null;
                   try
                   {
                     // Same guard as for strings: a length larger than the remaining bytes throws
                     // instead of reading past the end.
-                    if (NumBytes > BytesRemaining(bReader2))
+                    if (NumBytes > BytesRemaining(bReader))
                     {
                       throw new EndOfStreamException();
                     }
                     // Create Temp file name
-                    using (stm = new FileStream(GetPhotoFullPathName(i), FileMode.Create))
+                    using (FileStream stm = new FileStream(GetPhotoFullPathName(i), FileMode.Create))
                     {
-                      using (bWtr = new BinaryWriter(stm))
+                      using (BinaryWriter bWtr = new BinaryWriter(stm))
                       {
-                        byte[] PicBytes = bReader2.ReadBytes(NumBytes);
+                        byte[] PicBytes = bReader.ReadBytes(NumBytes);
                         bWtr.Write(PicBytes);
                         // Create an image from its own stream of the photo bytes, open as long as the image
                         PicImages[i - 1] = new Bitmap(new MemoryStream(PicBytes));
