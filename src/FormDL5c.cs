@@ -175,7 +175,7 @@ namespace DL5c
             buttonPrintAnalyzer.Text    = GetDisplayText(156);           // "Print"
             buttonPrintReport.Text      = GetDisplayText(156);           // "Print"
             buttonExitAnalzyer.Text     = GetDisplayText(  1);           // "Exit"
-            labelAnalyzerInstructions.Text = GetDisplayText(155);        // "Setup analysis of pressure profile using markers below:"
+            labelAnalyzerInstructions.Text = GetDisplayText(155);        // "To move one data point at a time, ..."
 
             // A loaded report's titles carry the search percent and point count. Otherwise the
             // generic titles are used.
@@ -184,7 +184,7 @@ namespace DL5c
             else
             {
                 strFrontEndPlotTitle  = GetDisplayText( 99);        // "Front End Plot"
-                strOpenClosePlotTitle = GetDisplayText(101);        // "Open and Close Plot"
+                strOpenClosePlotTitle = GetDisplayText(101);        // "Heater Removal Plot (Location Estimated)"
                 strSummaryPlotTitle   = GetDisplayText(102);        // "Summary plot (Whole fusion)"
             }
             // This has an effect only in analyzer mode.
@@ -207,8 +207,7 @@ namespace DL5c
             // created; create it now, before the window is sized, so that its anchors hold.
             IntPtr hTextBox = textBoxReport.Handle;
             // start with the physical size of the window to be 70% of the screen width, and full height
-            System.Drawing.Rectangle screenRect = new System.Drawing.Rectangle();
-            screenRect = Screen.PrimaryScreen.WorkingArea;
+            System.Drawing.Rectangle screenRect = Screen.PrimaryScreen.WorkingArea;
             // With a working area of 1920 × 1040, the window opens at 1344 × 1040.
             this.Size = new System.Drawing.Size(screenRect.Width * 7 / 10, screenRect.Height);
 
@@ -482,7 +481,7 @@ namespace DL5c
             // of 1200 points gives a summary title ending "(1200 Points)".
             strFrontEndPlotTitle  = GetDisplayText( 99)                     // "Front End Plot"
                                   + " (" + SearchPercent + "% " + GetDisplayText(100) + ")";          // "search)" 
-            strOpenClosePlotTitle = GetDisplayText(101);                                                  // "Open and Close Plot"
+            strOpenClosePlotTitle = GetDisplayText(101);                                                  // "Heater Removal Plot (Location Estimated)"
             strSummaryPlotTitle   = GetDisplayText(102)                     // "Summary plot (Whole fusion)"
                                   + " (" + JointReport.aListPressurePSI.Count + " " + GetDisplayText(103) + ")"; // "Points"
 
@@ -503,28 +502,22 @@ namespace DL5c
 
         private void FormDL4c_SizeChanged(object sender, EventArgs e)
         {
-            Panel fpnl, fplot, sumplot;
             int w, h;
             int labelplot_gap = 17,     // space between plot title and plot
                 plot_h_spacing = 16;    // vertical spacing between the three plot panels
             
-            // Access the three plot panels
-            fpnl = panelFrontEnd;
-            fplot = panelOpenClose;
-            sumplot = panelSummary;
-
             //set panel widths, keeping the same gap on the right as between the report text and the plots
-            fpnl.Width = w = this.ClientRectangle.Right - fpnl.Left - (fpnl.Left - textBoxReport.Right);
-            fplot.Width = w;
-            sumplot.Width = w;            
+            panelFrontEnd.Width = w = this.ClientRectangle.Right - panelFrontEnd.Left - (panelFrontEnd.Left - textBoxReport.Right);
+            panelOpenClose.Width = w;
+            panelSummary.Width = w;            
 
             // Center the Logo
             pictureBoxLogo.Left = (ClientSize.Width - pictureBoxLogo.Image.Width) / 2;
             pictureBoxLogo.Top = (ClientSize.Height - pictureBoxLogo.Image.Height) / 2;
 
             // Position the analysis button and controls
-            buttonAnalyze.Left = fpnl.Left
-                               + (fpnl.Width - buttonAnalyze.Width) / 2;
+            buttonAnalyze.Left = panelFrontEnd.Left
+                               + (panelFrontEnd.Width - buttonAnalyze.Width) / 2;
             
             // The analyzer controls live inside panelSummary and are placed from panel widths, so
             // they are positioned after the widths are set.
@@ -534,14 +527,14 @@ namespace DL5c
             h = textBoxReport.Height / 3 - plot_h_spacing * 2;
             // Integer arithmetic: 16 × 8 / 10 = 12.
             labelFrontEndPlotTitle.Top = textBoxReport.Top + plot_h_spacing * 8 / 10;                          // title a little below the top of the report text
-            fpnl.Top = labelFrontEndPlotTitle.Top + plot_h_spacing;                                           // plot starts below that title
-            fpnl.Height = h;
-            labelOpenClose.Top = fpnl.Bottom + labelplot_gap;                 // title
-            fplot.Top = labelOpenClose.Top + plot_h_spacing;                  // plot starts below title
-            fplot.Height = h;
-            labelSummary.Top = fplot.Bottom + labelplot_gap;                  // must be after fplot code
-            sumplot.Top = labelSummary.Top + plot_h_spacing;                  // plot starts below title
-            sumplot.Height = h;
+            panelFrontEnd.Top = labelFrontEndPlotTitle.Top + plot_h_spacing;                                           // plot starts below that title
+            panelFrontEnd.Height = h;
+            labelOpenClose.Top = panelFrontEnd.Bottom + labelplot_gap;                 // title
+            panelOpenClose.Top = labelOpenClose.Top + plot_h_spacing;                  // plot starts below title
+            panelOpenClose.Height = h;
+            labelSummary.Top = panelOpenClose.Bottom + labelplot_gap;                  // must be after panelOpenClose code
+            panelSummary.Top = labelSummary.Top + plot_h_spacing;                  // plot starts below title
+            panelSummary.Height = h;
             
             panelFrontEnd.Invalidate();
             panelOpenClose.Invalidate();
@@ -625,10 +618,10 @@ namespace DL5c
             {
                 switch (JointReport.PressureUnitInx)
                 {
-                    default: return ((int)(PSItoConvert)).ToString("F0") + "psi";
-                    case 1: return ((int)(PSItoConvert) / 14.5).ToString("F1") + "bar";
-                    case 2: return ((int)(PSItoConvert) / 14.2).ToString("F1") + "kg/cm²";
-                    case 3: return ((int)(PSItoConvert) / 145.0).ToString("F3") + "MPa";
+                    default: return PSItoConvert.ToString("F0") + "psi";
+                    case 1: return (PSItoConvert / 14.5).ToString("F1") + "bar";
+                    case 2: return (PSItoConvert / 14.2).ToString("F1") + "kg/cm²";
+                    case 3: return (PSItoConvert / 145.0).ToString("F3") + "MPa";
                 }
             }
         }                // ConvertPSItoOthers()
@@ -764,7 +757,7 @@ namespace DL5c
             // so its Left and Top offsets are subtracted from the page positions.
 
             // Print the title and file name and copyright text
-            string strMyTitle = "AlreTix " + GetDisplayText(67);      // hardcoding the app name                             // "Heating Information"
+            string strMyTitle = "AlreTix " + GetDisplayText(67);      // hardcoding the app name                             // "Joint Report"
             Font fTitle = new Font("Arial", 16, FontStyle.Bold);
             SizeF szTitle = gr.MeasureString(strMyTitle, fTitle);
             x = (printArea.Width - szTitle.Width) / 2;  // center the title horizontally
@@ -803,19 +796,18 @@ namespace DL5c
             gr.DrawString(strReport, fReport, Brushes.Black, recfReport);
 
             // Draw three plots beside the report text box, filling the rest of the page width
-            float SmallPlotTitle_y, textboxY2, textboxY3;
+            float plotBoxY1, plotBoxY2, plotBoxY3;
             float SmallPlotHeight;
-            float RIGHT_XVALUE;
-            RIGHT_XVALUE = textboxX + textboxWidth + 10;
+            float plotBoxX = textboxX + textboxWidth + 10;
             // The plots take the page width left of the right half-inch margin, after the text box
             // and a 10-wide gap.
-            float textboxWidth2 = printArea.Width - RIGHT_XVALUE - (50 - printArea.Left);   // wide rectangles - fit the page
+            float plotBoxWidth = printArea.Width - plotBoxX - (50 - printArea.Left);   // wide rectangles - fit the page
             // Three boxes plus the two 25-high gaps fill the text box height exactly. For
             // textboxHeight 950, each box is 300 and 3 × 300 + 2 × 25 = 950.
             SmallPlotHeight = (textboxHeight - 50) / 3;                                                  // each of the three is 1/3 of the height of the big text box
-            SmallPlotTitle_y = textboxY;                                                               // should match the top of the big text box
-            textboxY2 = SmallPlotTitle_y + 25 + SmallPlotHeight;                                       // top of the second small plot box
-            textboxY3 = textboxY2 + 25 + SmallPlotHeight;                                              // top of the third small plot box
+            plotBoxY1 = textboxY;                                                               // should match the top of the big text box
+            plotBoxY2 = plotBoxY1 + 25 + SmallPlotHeight;                                       // top of the second small plot box
+            plotBoxY3 = plotBoxY2 + 25 + SmallPlotHeight;                                              // top of the third small plot box
 
 
             // set fonts and sizre for plot titles
@@ -823,36 +815,36 @@ namespace DL5c
             SizeF szSubtitleText = gr.MeasureString(labelFrontEndPlotTitle.Text, fTextboxSubtitle);
 
             // center each title above the three small graphs
-            gr.DrawString(labelFrontEndPlotTitle.Text, fTextboxSubtitle, Brushes.Black, RIGHT_XVALUE + (textboxWidth2 - szSubtitleText.Width) / 2, SmallPlotTitle_y + szSubtitleText.Height / 4);
+            gr.DrawString(labelFrontEndPlotTitle.Text, fTextboxSubtitle, Brushes.Black, plotBoxX + (plotBoxWidth - szSubtitleText.Width) / 2, plotBoxY1 + szSubtitleText.Height / 4);
             szSubtitleText = gr.MeasureString(labelOpenClose.Text, fTextboxSubtitle);
-            gr.DrawString(labelOpenClose.Text, fTextboxSubtitle, Brushes.Black, RIGHT_XVALUE + (textboxWidth2 - szSubtitleText.Width) / 2, textboxY2 + szSubtitleText.Height / 4);
+            gr.DrawString(labelOpenClose.Text, fTextboxSubtitle, Brushes.Black, plotBoxX + (plotBoxWidth - szSubtitleText.Width) / 2, plotBoxY2 + szSubtitleText.Height / 4);
             if (!pressurePlot.bAnalyzer)
             {            // omit the third plot if analysis mode is on.
                 szSubtitleText = gr.MeasureString(strSummaryPlotTitle, fTextboxSubtitle);
-                gr.DrawString(strSummaryPlotTitle, fTextboxSubtitle, Brushes.Black, RIGHT_XVALUE + (textboxWidth2 - szSubtitleText.Width) / 2, textboxY3 + szSubtitleText.Height / 4);
+                gr.DrawString(strSummaryPlotTitle, fTextboxSubtitle, Brushes.Black, plotBoxX + (plotBoxWidth - szSubtitleText.Width) / 2, plotBoxY3 + szSubtitleText.Height / 4);
             }
             // Draw the three data output graphs
-            gr.DrawRectangle(Pens.Black, RIGHT_XVALUE, SmallPlotTitle_y, textboxWidth2, SmallPlotHeight);  
-            gr.DrawRectangle(Pens.Black, RIGHT_XVALUE, textboxY2, textboxWidth2, SmallPlotHeight);        
-            gr.DrawRectangle(Pens.Black, RIGHT_XVALUE, textboxY3, textboxWidth2, SmallPlotHeight);        
+            gr.DrawRectangle(Pens.Black, plotBoxX, plotBoxY1, plotBoxWidth, SmallPlotHeight);  
+            gr.DrawRectangle(Pens.Black, plotBoxX, plotBoxY2, plotBoxWidth, SmallPlotHeight);        
+            gr.DrawRectangle(Pens.Black, plotBoxX, plotBoxY3, plotBoxWidth, SmallPlotHeight);        
 
-            RectangleF PlotRegion1 = new RectangleF(RIGHT_XVALUE, SmallPlotTitle_y, textboxWidth2, SmallPlotHeight);
-            RectangleF PlotRegion2 = new RectangleF(RIGHT_XVALUE, textboxY2, textboxWidth2, SmallPlotHeight);
-            RectangleF PlotRegion3 = new RectangleF(RIGHT_XVALUE, textboxY3, textboxWidth2, SmallPlotHeight);
+            RectangleF PlotRegion1 = new RectangleF(plotBoxX, plotBoxY1, plotBoxWidth, SmallPlotHeight);
+            RectangleF PlotRegion2 = new RectangleF(plotBoxX, plotBoxY2, plotBoxWidth, SmallPlotHeight);
+            RectangleF PlotRegion3 = new RectangleF(plotBoxX, plotBoxY3, plotBoxWidth, SmallPlotHeight);
             // The front-end point is recomputed with the current SearchPercent and threshold
             // before the printed plots are drawn.
             pressurePlot.SetupFrontEndPoint();                                                // Only DrawPressureProfile() can do this
-            textboxWidth2 -= 50;                                                           // make graphics 50 less than the rectangles
+            plotBoxWidth -= 50;                                                           // make graphics 50 less than the rectangles
             // szSubtitleText holds the last title measured: the summary title, or the open/close
             // title in analyzer mode.
             float TitleSpaceAboveGraph = szSubtitleText.Height / 2;
             if (pressurePlot.bAnalyzer)
-                pressurePlot.DrawPressureProfile(ePlotType.eSummary, RIGHT_XVALUE, SmallPlotTitle_y + TitleSpaceAboveGraph, textboxWidth2, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion1.Bottom, gr);
+                pressurePlot.DrawPressureProfile(ePlotType.eSummary, plotBoxX, plotBoxY1 + TitleSpaceAboveGraph, plotBoxWidth, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion1.Bottom, gr);
             else
-                pressurePlot.DrawPressureProfile(ePlotType.eFrontEnd, RIGHT_XVALUE, SmallPlotTitle_y + TitleSpaceAboveGraph, textboxWidth2, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion1.Bottom, gr);
-            pressurePlot.DrawPressureProfile(ePlotType.eOpenClose, RIGHT_XVALUE, textboxY2 + TitleSpaceAboveGraph, textboxWidth2, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion2.Bottom, gr);
+                pressurePlot.DrawPressureProfile(ePlotType.eFrontEnd, plotBoxX, plotBoxY1 + TitleSpaceAboveGraph, plotBoxWidth, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion1.Bottom, gr);
+            pressurePlot.DrawPressureProfile(ePlotType.eOpenClose, plotBoxX, plotBoxY2 + TitleSpaceAboveGraph, plotBoxWidth, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion2.Bottom, gr);
             if (!pressurePlot.bAnalyzer)
-                pressurePlot.DrawPressureProfile(ePlotType.eSummary, RIGHT_XVALUE, textboxY3 + TitleSpaceAboveGraph, textboxWidth2, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion3.Bottom, gr);
+                pressurePlot.DrawPressureProfile(ePlotType.eSummary, plotBoxX, plotBoxY3 + TitleSpaceAboveGraph, plotBoxWidth, SmallPlotHeight - TitleSpaceAboveGraph, PlotRegion3.Bottom, gr);
 
             // this page of the printout is done, print page
             // if Print Many is invoked, then set up for next page to print
