@@ -38,14 +38,14 @@ namespace DL5c
 			string text = textBoxNotesToAppend.Text.Trim();
 			if (text.Length > 0)
 			{
-				string str = "";
+				string separator = "";
 				if (textBoxNotes.Text.Length > 0)
 				{
-					str = "\r\n";
+					separator = "\r\n";
 				}
 				// The newline goes in only when notes exist, so the first entry has no leading
 				// blank line; escaped \/ and \: keep the separators literal under any culture.
-				text = (str + "[**" + DateTime.Now.ToString("yyyy\\/MM\\/dd  HH\\:mm\\:ss") + "**]\r\n" + text);
+				text = separator + "[**" + DateTime.Now.ToString("yyyy\\/MM\\/dd  HH\\:mm\\:ss") + "**]\r\n" + text;
 				FormDL5c.JointReport.strNotes = textBoxNotes.Text + text;
 				FormDL5c.JointReport.WriteToFile();
 				// Stays false for whitespace-only text, which writes nothing.

@@ -50,7 +50,7 @@ namespace DL5c
         // Show the thumbnail image for each photo in the report
         private void ShowThumbNail(int PicNum)
         {
-            PictureBox pBox = new PictureBox();
+            PictureBox pBox = null;
             switch (PicNum)
             {
                 case 0: pBox = pictureBoxThumbNail1; break;
@@ -103,9 +103,9 @@ namespace DL5c
 
             // Display the image based upon its aspect
             pictureBoxPhoto.Image = FormDL5c.JointReport.PicImages[CurrentPhotoNum];
-            double ImageHeightDivWidthRatio = (double)pictureBoxPhoto.Image.Height / (double)pictureBoxPhoto.Image.Width;
+            double ImageHeightDivWidthRatio = (double)pictureBoxPhoto.Image.Height / pictureBoxPhoto.Image.Width;
             int AspectWidth, AspectHeight;
-            double ImageWidthDivHeightRatio = (double)pictureBoxPhoto.Image.Width / (double)pictureBoxPhoto.Image.Height;
+            double ImageWidthDivHeightRatio = (double)pictureBoxPhoto.Image.Width / pictureBoxPhoto.Image.Height;
             // Exact double comparison, so only sizes giving exactly 0.8 (e.g. 1000x800 or 800x1000)
             // take the 4:5 pair; every other image uses 3:4.
             if (ImageHeightDivWidthRatio == 0.8 || ImageWidthDivHeightRatio == 0.8) // 4:5

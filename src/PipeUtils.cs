@@ -32,8 +32,7 @@ namespace DL5c
                 // The format right-aligns the size in five characters with at most one decimal,
                 // and the unit label follows it. For example, 4.5 with "inchIPS" gives "  4.5\"
                 // IPS". A zero size prints as blanks, because "#" drops insignificant zeros.
-                string pipeSizeValStr = String.Format("{0,5:##.#}", pipeSize) + getPipeUnitAbbrevLabel(pipeUnit);
-                return pipeSizeValStr;
+                return String.Format("{0,5:##.#}", pipeSize) + getPipeUnitAbbrevLabel(pipeUnit);
             }
         }
 
@@ -246,16 +245,6 @@ namespace DL5c
             }
             else
             {
-
-                double wtLocal = 0;
-                try
-                {
-                    wtLocal = wtValue;
-                }
-                catch (Exception)
-                {
-
-                }
                 string abrevString = getSdrUnitAbbrevLabel(wtUnit);
                 string formatSpecifier;
                 if (wtUnit.Equals(csdrDR))
@@ -263,26 +252,26 @@ namespace DL5c
                     // The space inside the format puts one blank between "DR" and the number. With
                     // 11, the result is "DR 11".
                     formatSpecifier = "{0: ###.#}";
-                    return abrevString + String.Format(formatSpecifier, wtLocal);
+                    return abrevString + String.Format(formatSpecifier, wtValue);
                 }
                 else if (wtUnit.Equals(csdrInch))
                 {
                     // With inch units, 0.75 formats as ".8" followed by a double quote, because
                     // "#" leaves out the leading zero.
                     formatSpecifier = "{0:###.#}";
-                    return String.Format(formatSpecifier, wtLocal) + abrevString;
+                    return String.Format(formatSpecifier, wtValue) + abrevString;
                 }
                 else if (wtUnit.Equals(csdrMM))
                 {
                     // This format adds thousands separators and a trailing space before "mm". For
                     // example, 12.5 gives "12.5 mm", following the current culture's separators.
                     formatSpecifier = "{0:#,###.# }";
-                    return String.Format(formatSpecifier, wtLocal) + abrevString;
+                    return String.Format(formatSpecifier, wtValue) + abrevString;
                 }
                 else
                 {
                     formatSpecifier = "{0:###.#}";
-                    return String.Format(formatSpecifier, wtLocal); 
+                    return String.Format(formatSpecifier, wtValue); 
                 }
             }
         }

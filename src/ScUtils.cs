@@ -54,7 +54,7 @@ namespace DL5c
 
             // Hours take at least one digit with no upper limit; minutes and seconds are always
             // two digits.
-            return string.Format("{0:#0}", (int)h) + ":" + string.Format("{0:00}", (int)m) + ":" + string.Format("{0:00}", (int)s);
+            return string.Format("{0:#0}", h) + ":" + string.Format("{0:00}", m) + ":" + string.Format("{0:00}", s);
         }
 
         // Converts a double type latitude to an acceptable output format
